@@ -1,0 +1,239 @@
+using System;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using System.IO;
+
+namespace CommonUtils
+{
+  /// <summary>
+  /// Static wrappers around XmlSerializer; every call builds a new serializer for T and extraTypes.
+  /// </summary>
+  public class GenericSerializer
+  {
+    #region serialization
+
+    public static string Serialize<T>(T obj)
+    {
+      XmlSerializer xmlSerializer = null;
+      StringWriter stringWriter = null;
+      
+      try
+      {
+        xmlSerializer = new XmlSerializer(typeof(T));
+        stringWriter = new StringWriter();
+        xmlSerializer.Serialize(stringWriter, obj);
+        stringWriter.Flush();
+        // StringWriter reports UTF-16, so the XML declaration in the returned text names utf-16.
+        return stringWriter.ToString();
+      }
+      catch (Exception ex)
+      {
+        throw ex;
+      }
+      finally
+      {
+        if (stringWriter != null)
+        {
+          stringWriter.Close();
+          stringWriter.Dispose();
+        }
+      }
+    }
+
+    /// <summary>
+    /// extraTypes lists derived types that may appear where a member is declared as a base type.
+    /// </summary>
+    public static string Serialize<T>(T obj, Type[] extraTypes)
+    {
+      XmlSerializer xmlSerializer = null;
+      StringWriter stringWriter = null;
+
+      try
+      {
+        xmlSerializer = new XmlSerializer(typeof(T), extraTypes);
+        stringWriter = new StringWriter();
+        xmlSerializer.Serialize(stringWriter, obj);
+        stringWriter.Flush();
+        return stringWriter.ToString();
+      }
+      catch (Exception ex)
+      {
+        throw ex;
+      }
+      finally
+      {
+        if (stringWriter != null)
+        {
+          stringWriter.Close();
+          stringWriter.Dispose();
+        }
+      }
+    }
+
+    public static void Serialize<T>(T obj, XmlWriter writer)
+    {
+      XmlSerializer ser = new XmlSerializer(typeof(T));
+      ser.Serialize(writer, obj);
+    }
+
+    public static void Serialize<T>(T obj, XmlWriter writer, Type[] extraTypes)
+    {
+      XmlSerializer ser = new XmlSerializer(typeof(T), extraTypes);
+      ser.Serialize(writer, obj);
+    }
+
+    #endregion
+
+    #region deserialization
+
+    public static T Deserialize<T>(XmlReader reader)
+    {
+      XmlSerializer deserializer = new XmlSerializer(typeof(T));
+      return (T)deserializer.Deserialize(reader);
+    }
+
+    public static T Deserialize<T>(XmlReader reader, Type[] extraTypes)
+    {
+      XmlSerializer deserializer = new XmlSerializer(typeof(T), extraTypes);
+      return (T)deserializer.Deserialize(reader);
+    }
+
+    public static T Deserialize<T>(string XML)
+    {
+      // Null or empty text returns default(T) without throwing; whitespace-only text still reaches
+      // the serializer.
+      if (XML == null || XML == string.Empty) return default(T);
+
+      XmlSerializer xmlSerializer = null;
+      StringReader stringReader = null;
+
+      try 
+      {
+        xmlSerializer = new XmlSerializer(typeof(T));
+        stringReader = new StringReader(XML);
+        return (T)xmlSerializer.Deserialize(stringReader);        
+      }      
+      catch (Exception ex) 
+      {
+        throw ex;
+      } finally {
+        if (stringReader != null)
+        {
+          stringReader.Close();
+          stringReader.Dispose();
+        }
+      }      
+    }
+
+    public static T Deserialize<T>(string XML, Type[] extraTypes)
+    {
+      if (XML == null || XML == string.Empty) return default(T);
+
+      XmlSerializer xmlSerializer = null;
+      StringReader stringReader = null;
+
+      try
+      {
+        xmlSerializer = new XmlSerializer(typeof(T), extraTypes);
+        stringReader = new StringReader(XML);
+        return (T)xmlSerializer.Deserialize(stringReader);
+      }
+      catch (Exception ex)
+      {
+        throw ex;
+      }
+      finally
+      {
+        if (stringReader != null)
+        {
+          stringReader.Close();
+          stringReader.Dispose();
+        }
+      }
+    }
+
+    #endregion
+
+    #region Save / Open
+
+    public static void SaveAs<T>(T Obj, string FileName, Encoding encoding, Type[] extraTypes)
+    {
+      // The old file is removed before anything is written, so a later failure leaves no file
+      // behind.
+      if (File.Exists(FileName))
+        File.Delete(FileName);
+
+      // A bare file name gives an empty directory, and the create step is skipped.
+      string dirName = Path.GetDirectoryName(FileName);
+      if (!string.IsNullOrEmpty(dirName))
+      {
+        DirectoryInfo di = new DirectoryInfo(dirName);
+        if (!di.Exists) di.Create();
+      }
+      XmlDocument xdoc1 = new XmlDocument();
+
+      XmlWriterSettings Ws1 = new XmlWriterSettings();
+      Ws1.Indent = true;
+      Ws1.Encoding = encoding;
+      Ws1.CloseOutput = true;
+      // Lets characters that are invalid in XML be written without an exception; Open reads with
+      // the same setting.
+      Ws1.CheckCharacters = false;
+      using (XmlWriter writer = XmlWriter.Create(FileName, Ws1))
+      {
+        // A null extraTypes picks the overload without extra types.
+        if (extraTypes != null)
+          Serialize<T>(Obj, writer, extraTypes);
+        else  
+          Serialize<T>(Obj, writer);
+        writer.Flush();
+        xdoc1.Save(writer);        
+      }
+    }
+
+    public static void SaveAs<T>(T Obj, string FileName, Type[] extraTypes)
+    {
+      // UTF-8 is the default encoding.
+      SaveAs(Obj, FileName, Encoding.UTF8, extraTypes);
+    }
+
+    public static void SaveAs<T>(T Obj, string FileName, Encoding encoding)
+    {
+      SaveAs(Obj, FileName, encoding, null);
+    }
+
+    public static void SaveAs<T>(T Obj, string FileName)
+    {
+      SaveAs(Obj, FileName, Encoding.UTF8);
+    }
+
+    public static T Open<T>(string FileName, Type[] extraTypes)
+    {
+      T t1;
+      t1 = default(T);
+      // A missing file returns default(T), which is null for reference types.
+      if (File.Exists(FileName))
+      {
+        XmlReaderSettings settings1 = new XmlReaderSettings();
+        settings1.CloseInput = true;
+        settings1.CheckCharacters = false;
+        using (XmlReader reader1 = XmlReader.Create(FileName, settings1))
+        {
+          reader1.ReadOuterXml();
+          if (extraTypes != null)
+            t1 = Deserialize<T>(reader1, extraTypes);
+          else
+            t1 = Deserialize<T>(reader1);
+        }
+      }
+      return t1;
+    }
+
+    public static T Open<T>(string FileName)
+    {
+      return Open<T>(FileName, null);
+    }
+    #endregion
+  }
+}

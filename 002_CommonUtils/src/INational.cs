@@ -1,0 +1,5 @@
+namespace CommonUtils {
+    public interface INational {
+        void ChangeLanguage();
+    }
+}
