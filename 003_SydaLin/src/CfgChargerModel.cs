@@ -24,7 +24,7 @@ namespace SydaLin
         public override List<string> ToDevice(DeviceTypeEnum deviceType)
         {
             // These device types get no charger commands.
-            if (deviceType == DeviceTypeEnum.NONE ||
+            if (deviceType == DeviceTypeEnum.UNKNOWN ||
                 deviceType == DeviceTypeEnum.SMARTCOM_PRO_VENDING)
             {
                 return new List<string>();

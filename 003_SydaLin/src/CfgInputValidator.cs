@@ -8,7 +8,7 @@ namespace SydaLin
 {
 	public class CfgInputValidator
     {
-		private static Regex RegexIpAddress = new Regex("^(?:[0-9]{1,3}\\.){3}[0-9]{1,3}$", RegexOptions.IgnoreCase);
+		private static Regex RegexIpAddress = new Regex("^(?:(?:25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])\\.){3}(?:25[0-5]|2[0-4][0-9]|1?[0-9]?[0-9])$", RegexOptions.IgnoreCase);
 
 		/// <summary>
 		/// Checks if the given string (IPv4 only) is a valid IP address

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using SydaLin.CfgControls;
-using SydaLin.Windows;
 
 namespace SydaLin
 {

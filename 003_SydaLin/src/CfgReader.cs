@@ -1,6 +1,5 @@
 using System;
 
-using CommonUtils.Common;
 
 namespace SydaLin
 {
@@ -69,7 +68,7 @@ namespace SydaLin
                             {
                                 // For string values the surrounding quotes are stripped; numeric
                                 // values keep them, so a quoted number fails to parse in GetNum.
-                                value = Trim( pars[1], '"' );
+                                value = Trim( value, '"' );
                             }
                             return value;
                         }
@@ -148,6 +147,7 @@ namespace SydaLin
             if ( result == null ) return null;
 
             CfgMode res = ParseMode(result);
+            if ( res != null ) res.m_RingCount = ParseRingCount( LoadWholeCfg( CfgMode.m_ReadRingCountString ) );
             return res;
         }
 

@@ -1,7 +1,5 @@
-using ModuleCfg.Controls;
 using SydaLin.CfgControls;
-using SydaLin.CfgControls.CfgUDFControl;
-using SydaLin.Common;
+using static SydaLin.CfgControls.CfgUDFControl;
 using System;
 using System.Collections.Generic;
 

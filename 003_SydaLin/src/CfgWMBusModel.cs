@@ -1,5 +1,4 @@
-using CommonUtils.Misc;
-using SydaLin.CfgControls.CfgWMBusControl;
+using static SydaLin.CfgControls.CfgWMBusControl;
 using System;
 using System.Collections.Generic;
 

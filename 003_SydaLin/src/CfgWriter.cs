@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SydaLin.CfgControls;
 using System.IO.Ports;
 using CommonUtils;
-using SydaLin.Communication.Liine;
 using System.Collections.Generic;
 
 namespace SydaLin
@@ -180,9 +179,11 @@ namespace SydaLin
             errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "SIM_PIN", cfg.m_Sim_Pin));
             errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "AUTH_PASS", cfg.m_Auth_Pass));
             errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "MODE", cfg.m_Mode));
-            // An int ring count is always sent, so this command is never skipped.
-            errors += m_SellezoDevice.Cmd(String.Format("ats0={0}\r", cfg.m_RingCount));
-            errors += m_SellezoDevice.Cmd(SetNum("at^sccfg", "ENCRYPT", (cfg.m_enableEncryption ? 1 : 0)));
+            if (cfg.m_RingCount.HasValue)
+                errors += m_SellezoDevice.Cmd(String.Format("ats0={0}\r", cfg.m_RingCount));
+            // Encryption is left out when the configuration carries none (off and no key).
+            if (cfg.m_enableEncryption || cfg.m_keyHexa != null)
+                errors += m_SellezoDevice.Cmd(SetNum("at^sccfg", "ENCRYPT", (cfg.m_enableEncryption ? 1 : 0)));
 
             //write the encryption key
             if (cfg.m_enableEncryption && !string.IsNullOrEmpty(cfg.m_keyHexa))
@@ -241,8 +242,8 @@ namespace SydaLin
                 // closing the port. Switching earlier would break the current link.
                 if (onCommClose2 == null)
                     onCommClose2 = () => {
-                        SydaLin.Communication.SerialSettings.m_Serial.m_SerialPref.m_BaudRate = (int)cfg.m_BaudRate;
-                        SydaLin.Communication.SerialSettings.m_Serial.SaveSettings();
+                        Communication.SerialSettings.m_Serial.m_SerialPref.m_BaudRate = (int)cfg.m_BaudRate;
+                        Communication.SerialSettings.m_Serial.SaveSettings();
                     };
             }
             

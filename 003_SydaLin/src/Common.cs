@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using SydaLin.CfgControls;
 using CommonUtils;
-using SydaLin.Communication.Liine;
 
 namespace SydaLin
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace SydaLin
@@ -14,5 +15,13 @@ namespace SydaLin
         public CfgRs232 CfgRs232 { get; set; }
         public CfgRs485 CfgRs485 { get; set; }
         public CfgNTRIP CfgNTRIP { get; set; }
+
+        /// <summary>
+        /// Sends nothing: Main writes these four sections itself through CfgWriter.
+        /// </summary>
+        public override List<string> ToDevice(DeviceTypeEnum deviceType)
+        {
+            return new List<string>();
+        }
     }
 }

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using CommonUtils.Comm;
-using CommonUtils.Common;
 
 namespace SydaLin
 {

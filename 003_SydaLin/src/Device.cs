@@ -120,9 +120,9 @@ namespace SydaLin
                     return SolveAtMode(comm, password, out initState);
                 }
 
-                // Every SmartCOM model string contains SmartCOM, so any of them passes this check.
-                // A reply naming only iQloud is reported as NotRecognized here.
-                if (ret.IndexOf(m_DeviceStringOld) == -1 && ret.IndexOf(m_DeviceStringPro) == -1)
+                // Every SmartCOM model string contains SmartCOM, so any of them passes this check,
+                // and so does a reply naming iQloud.
+                if (ret.IndexOf(m_DeviceStringOld) == -1 && ret.IndexOf(m_DeviceStringPro) == -1 && ret.IndexOf(m_DeviceStringIQ) == -1)
                 {
                     return DeviceState.NotRecognized;
                 }
@@ -196,12 +196,12 @@ namespace SydaLin
         }
 
         /// <summary>
-        /// ATO is sent only if the module was already in command mode on entry. A module escaped
-        /// from data mode gets no ATO from here.
+        /// ATO is sent only if the module was in data mode on entry, so a module escaped with +++
+        /// goes back to data mode. A module found in command mode gets no ATO from here.
         /// </summary>
         public void Exit(Comm comm)
         {
-            if (m_InitState == DeviceInitState.Commands)
+            if (m_InitState == DeviceInitState.Data)
             {
                 At(comm, m_ToDataMode, GetTimeout(comm), new[] { m_Connect });
             }

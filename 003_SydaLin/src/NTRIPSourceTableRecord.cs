@@ -28,7 +28,7 @@ namespace SydaLin
     /// and "nav-system" cannot be property names, so they need an explicit name, and a renamed
     /// property must keep its mapped header.
     /// </summary>
-    public class NTRIPSourceTableRecordMapping : CsvClassMap<NTRIPSourceTableRecord>
+    public class NTRIPSourceTableRecordMapping : ClassMap<NTRIPSourceTableRecord>
     {
         public NTRIPSourceTableRecordMapping()
         {

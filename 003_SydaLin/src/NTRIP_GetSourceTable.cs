@@ -80,7 +80,7 @@ namespace SydaLin
 
             List<NTRIPGetSourceTableRow> rows = new List<NTRIPGetSourceTableRow>();
 
-            using (CsvReader csv = new CsvReader(new StreamReader(sourceTable), new CsvConfiguration()
+            using (CsvReader csv = new CsvReader(new StreamReader(sourceTable), new CsvHelper.Configuration.Configuration()
                 {
                     Delimiter = ";",
                 }))

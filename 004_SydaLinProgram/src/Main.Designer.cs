@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using CommonUtils;
 using SydaLin;
 using SydaLin.CfgControls;
-using SydaLin.ModelBase;
 using SydaLin.UserControls;
 
 using System.Collections.Generic;
@@ -107,7 +106,7 @@ namespace SydaLinProgram
         private SydaLin.CfgControls.CfgChargerControl cfgChargerControl1;
         private ToolStripMenuItem factoryResetToolStripMenuItem;
 
-        private SydaLin.ModelBase.DeviceTypeEnum m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.OTHER;
+        private SydaLin.ModelBase.DeviceTypeEnum m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.UNKNOWN;
         private TabPage tabPageEth;
         private SydaLin.CfgControls.CfgEthernetControl cfgEthernetControl1;
         private TextBox edLocalIpEth;
@@ -622,7 +621,6 @@ namespace SydaLinProgram
             this.cfgWMBus1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cfgWMBus1.ExecuteAtCommand = null;
             this.cfgWMBus1.Location = new System.Drawing.Point(0, 0);
-            this.cfgWMBus1.Model = ((SydaLin.CfgWMBusModel)(resourceC.GetObject("cfgWMBus1.Model")));
             this.cfgWMBus1.Name = "cfgWMBus1";
             this.cfgWMBus1.OpenAndCloseCom = null;
             this.cfgWMBus1.Size = new System.Drawing.Size(963, 463);
@@ -886,7 +884,6 @@ namespace SydaLinProgram
             this.cfgIPAccessControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cfgIPAccessControl1.IsEnabled = false;
             this.cfgIPAccessControl1.Location = new System.Drawing.Point(3, 3);
-            this.cfgIPAccessControl1.Model = ((SydaLin.CfgIPAccessModel)(resourceC.GetObject("cfgIPAccessControl1.Model")));
             this.cfgIPAccessControl1.Name = "cfgIPAccessControl1";
             this.cfgIPAccessControl1.Size = new System.Drawing.Size(957, 457);
             this.cfgIPAccessControl1.TabIndex = 0;

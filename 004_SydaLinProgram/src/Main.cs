@@ -12,7 +12,6 @@ using SydaLin;
 using CommonUtils;
 using Communication;
 using SydaLin.CfgControls;
-using SydaLin.ModelBase;
 using SydaLin.UserControls;
 using System.Text.RegularExpressions;
 
@@ -140,7 +139,7 @@ namespace SydaLinProgram
                         m_Communication.m_HostText, National.GetText("COMM_CONNECTING")));
                     tsStatus.Invalidate();
                     break;
-                case Mode.ConnectingError:
+                case Mode.ErrorConnecting:
                     HideConnecting();
                     ms_Communication.Enabled = true;
                     tsb_Communication.Enabled = false;
@@ -190,12 +189,12 @@ namespace SydaLinProgram
         {
             // Both connection objects live for the whole run. Switching the type only changes
             // which one m_Communication uses.
-            m_Communication.SetCommObject(type == CommType.SERIAL ? m_Serial : (IComm)m_Telnet);
-            tbcbCom.Visible = type == CommType.SERIAL;
-            toolStripLabel1.Visible = type == CommType.SERIAL;
-            tbedAddress.Visible = type == CommType.TELNET;
-            toolStripLabel2.Visible = type == CommType.TELNET;
-            if (type == CommType.SERIAL)
+            m_Communication.SetCommObject(type == CommType.Serial ? m_Serial : (IComm)m_Telnet);
+            tbcbCom.Visible = type == CommType.Serial;
+            toolStripLabel1.Visible = type == CommType.Serial;
+            tbedAddress.Visible = type == CommType.Telnet;
+            toolStripLabel2.Visible = type == CommType.Telnet;
+            if (type == CommType.Serial)
             {
                 m_Communication.m_HostText = string.Format("{0} : {1} Bd/s", 
                     m_Serial.m_SerialPref.m_Com, m_Serial.m_SerialPref.m_BaudRate);
@@ -245,7 +244,7 @@ namespace SydaLinProgram
         public void LoadSettings()
         {
             object obj = null;
-            Serializer.Deserialize(typeof(SellezoConfigPref), m_ConfStorage + '\\' + Main.m_IniFileName, out obj);
+            Serializer.Deserialize(typeof(SellezoConfigPref), m_ConfStorage + '\\' + Main.m_IniFileName, ref obj);
             m_Preferences = obj as SellezoConfigPref;
 
             SetStatusCommType(m_Preferences.m_CommType.ToString());
@@ -413,7 +412,7 @@ namespace SydaLinProgram
             String response = writer.Write(CfgUDFCommands.CmdGet());
             cfgUDFControl1.ParseConditionList(response);
 
-            if (m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO_ETH)
+            if (m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH)
             {
                 // WMBus
                 response = writer.Write(CfgWMBusCommands.CmdGetDevices());
@@ -431,7 +430,7 @@ namespace SydaLinProgram
                 }
             }
 
-            if (m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO_ETH)
+            if (m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH)
             {
                 // Ethernet
                 string responseGet = writer.Write(CfgEthernetCommands.CmdGet());
@@ -476,21 +475,21 @@ namespace SydaLinProgram
             switch (deviceString)
             {
                 case "SmartCOM":
-                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SmartCOM;
+                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM;
                     break;
                 case "SmartCOM PRO":
-                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.PRO;
+                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO;
                     break;
                 case "iQloud":
                 case "SmartCOM ETH":
                 case "SmartCOM PRO ETH":
-                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.PRO_ETH;
+                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH;
                     break;
                 case "SmartCOM PRO VENDING":
-                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.PRO_VENDING;
+                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_VENDING;
                     break;
                 default:
-                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.OTHER;
+                    m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.UNKNOWN;
                     break;
             }            
             // Tab locking follows the device type that was just detected, so it is refreshed on
@@ -524,7 +523,7 @@ namespace SydaLinProgram
 
         private void UpdateGUI_PRO()
         {
-            bool isPro = m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO_ETH;
+            bool isPro = m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH;
             // An unsupported device reads its tab captions from the text key plus "_PRO".
             // PRO_VENDING, like OTHER, counts as non-PRO here.
             String indicator = isPro ? "" : "_PRO";
@@ -538,7 +537,7 @@ namespace SydaLinProgram
             tabPageWMBus.Text = National.GetText(tabPageWMBus.Tag + indicator);
             tabPageCharger.Text = National.GetText(tabPageCharger.Tag + indicator);
 
-            bool isEthernetSupported = m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.PRO_ETH;
+            bool isEthernetSupported = m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH;
             tabPageEth.Enabled = isEthernetSupported;
             tabPageEth.Text = National.GetText(tabPageEth.Tag + ( isEthernetSupported ? "" : "_PRO_ETH"));
 
@@ -777,7 +776,7 @@ namespace SydaLinProgram
                 return false;
             }
 
-            DeviceInitState init_stat = DeviceInitState.Success;
+            DeviceInitState init_stat = DeviceInitState.Data;
             Boolean loop;
             do
             {
@@ -785,27 +784,27 @@ namespace SydaLinProgram
                 DeviceState at_mode;
                 // The login method follows the saved communication type, not the object currently
                 // set in m_Communication.
-                if (m_Preferences.m_CommType == CommType.SERIAL)
-                    at_mode = Device.SolveAtMode(m_Communication, password, ref init_stat);
+                if (m_Preferences.m_CommType == CommType.Serial)
+                    at_mode = Device.SolveAtMode(m_Communication, password, out init_stat);
                 else //for telnet
                     at_mode = Device.Login(m_Communication, password);
                 switch (at_mode)
                 {
-                    case DeviceState.DeviceNotLogged:
-                    case DeviceState.Autoupgrade:
+                    case DeviceState.NotLogged:
+                    case DeviceState.Error:
                         MessageBox.Show(string.Format(National.GetText("COMM_DEVICE_NOT_LOGGED"), m_Communication.m_Host),
                             National.GetText("APP_NAME"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
-                    case DeviceState.DeviceNotDetected:
+                    case DeviceState.NotRecognized:
                         MessageBox.Show(string.Format(National.GetText("COMM_DEVICE_NOT_DETECTED"), m_Communication.m_Host),
                             National.GetText("APP_NAME"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
                     // This state returns false without a message to the user.
-                    case DeviceState.Success_Disconnected:
+                    case DeviceState.CanceledLogin:
                         return false;
                     // After a password is accepted from the dialog, the loop tries again with it.
                     // Cancelling the dialog ends the connection attempt.
-                    case DeviceState.PasswordRequired:
+                    case DeviceState.WrongPassword:
                         SydaLin.CfgControls.PasswordDialog.Argument arg = new SydaLin.CfgControls.PasswordDialog.Argument();
                         SydaLin.CfgControls.PasswordDialog password_dialog = new SydaLin.CfgControls.PasswordDialog(arg);
                         DialogResult dialog_res = password_dialog.ShowDialog();
@@ -815,7 +814,7 @@ namespace SydaLinProgram
                         password = arg.m_password;
                         loop = true;
                         break;
-                    case DeviceState.Success:
+                    case DeviceState.Ok:
                         break;
                 }
             } while (loop);
@@ -825,7 +824,7 @@ namespace SydaLinProgram
             DeviceType dev_type = Device.GetDevice(m_Communication);
             switch (dev_type)
             {
-                case DeviceType.AT:
+                case DeviceType.Sellezo:
                     dev = new Device(m_Communication, dev_type, init_stat);
                     break;
             }

@@ -27,7 +27,7 @@ namespace SydaLinProgram
 
         public SellezoConfigPref()
         {
-            m_CommType = Communication.CommType.CommTcpIp;
+            m_CommType = Communication.CommType.Telnet;
             m_User = "";
             m_Password = "";
             m_Culture = "En";

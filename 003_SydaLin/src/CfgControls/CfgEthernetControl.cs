@@ -422,6 +422,7 @@ namespace SydaLin.CfgControls {
 			this.buttonSaveRestart.Name = "buttonSaveRestart";
 			this.buttonSaveRestart.Size = new System.Drawing.Size(128, 23);
 			this.buttonSaveRestart.TabIndex = 3;
+			this.buttonSaveRestart.Tag = "CFG_ETH_SAVE_RESTART";
 			this.buttonSaveRestart.Text = "Save and restart";
 			this.buttonSaveRestart.UseVisualStyleBackColor = true;
 			this.buttonSaveRestart.Click += new System.EventHandler(this.buttonSaveRestart_Click);
@@ -433,6 +434,7 @@ namespace SydaLin.CfgControls {
 			this.buttonSave.Name = "buttonSave";
 			this.buttonSave.Size = new System.Drawing.Size(128, 23);
 			this.buttonSave.TabIndex = 4;
+			this.buttonSave.Tag = "CFG_ETH_SAVE";
 			this.buttonSave.Text = "Save";
 			this.buttonSave.UseVisualStyleBackColor = true;
 			this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);

@@ -798,7 +798,7 @@ namespace SydaLin.CfgControls
 
             listBoxDevices.Items.Remove(listBoxDevices.SelectedItem);
             Model.Devices.Remove(device);
-            ExecuteAtCommand(CfgWMBusCommands.CmdRemoveDevice(device.Id));
+            ParseDeviceList(ExecuteAtCommand(CfgWMBusCommands.CmdRemoveDevice(device.Id), CfgWMBusCommands.CmdGetDevices())[1]);
         }
 
         private void buttonRemoveAll_Click(object sender, EventArgs e)
