@@ -21,8 +21,10 @@ namespace Tests
             return data;
         }
 
-        static string Log(CfgFwDownloadControl c) => c.Controls.OfType<GroupBox>().Single().Controls.OfType<TextBox>().Single().Text;
-        static int Progress(CfgFwDownloadControl c) => c.Controls.OfType<ProgressBar>().Single().Value;
+        static T Find<T>(Control c) where T : Control =>
+            c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
+        static TextBox LogBox(CfgFwDownloadControl c) => Find<TextBox>(Find<GroupBox>(c));
+        static int Progress(CfgFwDownloadControl c) => Find<ProgressBar>(c).Value;
 
         static bool Upload(StandIn stand, CfgFwDownloadControl control, byte[] data)
         {
@@ -39,7 +41,7 @@ namespace Tests
             using (var control = new CfgFwDownloadControl())
             {
                 Assert.True(Upload(stand, control, data));
-                string log = Log(control);
+                string log = LogBox(control).Text;
                 Assert.Contains("0x0-0xF,", log);
                 Assert.Contains("0x" + (data.Length - 1).ToString("X") + ",", log);
                 Assert.Contains("FW_UPLOAD_FINISHED", log);
@@ -54,7 +56,7 @@ namespace Tests
             using (var control = new CfgFwDownloadControl())
             {
                 control.buttonStop.Enabled = true; // as Main.EnableControls(false) leaves it
-                TextBox log = control.Controls.OfType<GroupBox>().Single().Controls.OfType<TextBox>().Single();
+                TextBox log = LogBox(control);
                 log.TextChanged += (s, e) => { if (log.Text.Contains("0x10-")) control.buttonStop.PerformClick(); };
 
                 Assert.False(Upload(stand, control, Image(5000)));
@@ -71,7 +73,7 @@ namespace Tests
             using (var control = new CfgFwDownloadControl())
             {
                 Assert.False(Upload(stand, control, Image(2000, 'X')));
-                Assert.Contains("FW_ERROR_FW_MARK", Log(control));
+                Assert.Contains("FW_ERROR_FW_MARK", LogBox(control).Text);
             }
         }
     }

@@ -48,6 +48,9 @@ namespace SydaLin
         public void SetLogText(string text)
         {
             textBoxLog.AppendText(text);
+            // Mono does not follow the caret of an unfocused box on its own.
+            textBoxLog.SelectionStart = textBoxLog.TextLength;
+            textBoxLog.ScrollToCaret();
         }
 
         public void ClearLog()

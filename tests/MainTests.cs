@@ -1,0 +1,179 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Communication;
+using SydaLin;
+using SydaLinProgram;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Jobs of the main form: start, language, view, about, the terminal console, export/import
+    /// and factory reset, driven through Main as a user would (its private handlers by name).
+    /// </summary>
+    public class MainTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+        /// <summary>Starts the program's form; fresh drops the saved preferences first.</summary>
+        static Main Start(bool fresh, StandIn standIn = null)
+        {
+            if (fresh) File.Delete(AppConfig.ApplicationDataDirectory + Main.m_IniFileName);
+            // One Main per run in the program: drop the models and handlers of earlier tests' forms.
+            ModelBase.PersistentModels.Clear();
+            typeof(CommonUtils.National).GetField("OnLanguageChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Main main = new Main();
+            main.Show();
+            if (standIn != null)
+            {
+                Get<ToolStripTextBox>(main, "tbedAddress").Text = "127.0.0.1";
+                Get<Telnet>(main, "m_Telnet").m_TelnetPref.m_Port = standIn.Port;
+            }
+            return main;
+        }
+
+        static string MenuText(Main main) { return Get<ToolStripMenuItem>(main, "fileToolStripMenuItem").Text; }
+
+        [Fact]
+        public void FirstStartShowsAllTabsInEnglish()
+        {
+            Main main = Start(true);
+            TabControl tabs = Get<TabControl>(main, "tabControl1");
+            Assert.Equal(13, tabs.TabPages.Count);
+            Assert.Equal("File", MenuText(main));
+            Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), t => t.Text.StartsWith("err("));
+            Assert.EndsWith("(PRO)", Get<TabPage>(main, "tabPageWMBus").Text);
+            Assert.EndsWith("(ETH)", Get<TabPage>(main, "tabPageEth").Text);
+            main.Close();
+        }
+
+        [Fact]
+        public void LanguageSwitchIsKeptAcrossRuns()
+        {
+            Main main = Start(true);
+            Get<ToolStripMenuItem>(main, "czToolStripMenuItem").PerformClick();
+            Assert.Equal("Soubor", MenuText(main));
+            main.Close();
+
+            main = Start(false);
+            Assert.Equal("Soubor", MenuText(main));
+            Get<ToolStripMenuItem>(main, "engToolStripMenuItem").PerformClick();
+            Assert.Equal("File", MenuText(main));
+            main.Close();
+        }
+
+        [Fact]
+        public void HiddenTabIsKeptAndComesBackInItsPlace()
+        {
+            Main main = Start(true);
+            TabControl tabs = Get<TabControl>(main, "tabControl1");
+            TabPage rs232 = Get<TabPage>(main, "tabPage2");
+            int place = tabs.TabPages.IndexOf(rs232);
+            ToolStripItemCollection view = Get<ToolStripMenuItem>(main, "viewToolStripMenuItem").DropDownItems;
+            ToolStripButton item = view.Cast<ToolStripButton>().Single(i => i.Tag == rs232);
+            item.PerformClick();
+            Assert.False(tabs.TabPages.Contains(rs232));
+            main.Close();
+
+            main = Start(false);
+            tabs = Get<TabControl>(main, "tabControl1");
+            rs232 = Get<TabPage>(main, "tabPage2");
+            Assert.False(tabs.TabPages.Contains(rs232));
+            view = Get<ToolStripMenuItem>(main, "viewToolStripMenuItem").DropDownItems;
+            view.Cast<ToolStripButton>().Single(i => i.Tag == rs232).PerformClick();
+            Assert.Equal(place, tabs.TabPages.IndexOf(rs232));
+            main.Close();
+        }
+
+        [Fact]
+        public void AboutShowsNameAndVersion()
+        {
+            Start(true).Close();
+            About about = new About();
+            string texts = string.Join("|", about.Controls.Cast<Control>().Select(c => c.Text));
+            Assert.Contains("Terminal configuration program", texts);
+            Assert.Contains(typeof(Main).Assembly.GetName().Version.ToString(), texts);
+        }
+
+        [Fact]
+        public void ConsoleSendsAndKeepsHistoryNewestFirst()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Main main = Start(true, standIn);
+                TextBox command = Get<TextBox>(main, "textBoxCommand");
+                ListBox history = Get<ListBox>(main, "listBoxHistory");
+                foreach (string cmd in new[] { "ati", "ati3", "ati4", "ati3" })
+                {
+                    command.Text = cmd;
+                    Call(main, "buttonSend_Click", null, EventArgs.Empty);
+                }
+                Assert.Contains(Device.m_DeviceStringProEth + "\r\nOK\r\n", Get<TextBox>(main, "textBox2").Text);
+                Assert.Equal(new[] { "ati3", "ati4", "ati" }, history.Items.Cast<string>());
+
+                history.SelectedItem = "ati4";
+                Call(main, "listBoxHistory_KeyDown", history, new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new[] { "ati3", "ati" }, history.Items.Cast<string>());
+
+                for (int i = 0; i < 25; i++) history.Items.Insert(0, "at" + i);
+                main.Close();
+                main = Start(false);
+                history = Get<ListBox>(main, "listBoxHistory");
+                Assert.Equal(20, history.Items.Count);
+                Assert.Equal("at24", history.Items[0]);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ExportedFileWritesTheTerminalBack()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Main main = Start(true, standIn);
+                Call(main, "LoadConfiguration");
+                Configuration cfg = new Configuration();
+                cfg.DataModel.CompatibilityModel.CfgMode = Get<CfgModeControl>(main, "cfgModeControl1").GetCfg() as CfgMode;
+                string file = Path.GetTempFileName();
+                Assert.True(cfg.SaveToFile(file));
+                Assert.Contains("CfgWMBusModel", File.ReadAllText(file));
+                Assert.Contains("CfgEthernetModel", File.ReadAllText(file));
+
+                standIn.ExecuteAtCommand("at^sccfg=\"GPRS_APN\",\"changed\"", "at^scudf=\"clear\"");
+                Configuration back = new Configuration();
+                Assert.True(back.ReadFromFile(file));
+                Assert.True(standIn.OpenAndClose(dev =>
+                {
+                    back.SaveToDeviceWithoutOpening(dev, ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH);
+                    new CfgWriter(dev).WriteCfgMode(back.DataModel.CompatibilityModel.CfgMode, false);
+                }));
+                string[] read = standIn.ExecuteAtCommand("at^sccfg?", "at^scudf?");
+                Assert.Contains("\"internet\"", read[0]);
+                Assert.Contains("$DIN1&!$DIN2", read[1]);
+                Assert.False(back.ReadFromFile(file + ".missing"));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void FactoryResetBringsDefaultsBack()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Main main = Start(true, standIn);
+                standIn.ExecuteAtCommand("at^sccfg=\"GPRS_APN\",\"changed\"");
+                Assert.True(CfgCommands.IsOk(main.ExecuteAtCommand("at^scfres")[0]));
+                Call(main, "LoadConfiguration");
+                Assert.Equal("internet", (Get<CfgModeControl>(main, "cfgModeControl1").GetCfg() as CfgMode).m_Gprs_Apn);
+                main.Close();
+            }
+        }
+    }
+}
