@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using CommonUtils;
 using SydaLin;
 using Xunit;
 
@@ -21,10 +22,8 @@ namespace Tests
             return data;
         }
 
-        static T Find<T>(Control c) where T : Control =>
-            c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
-        static TextBox LogBox(CfgFwDownloadControl c) => Find<TextBox>(Find<GroupBox>(c));
-        static int Progress(CfgFwDownloadControl c) => Find<ProgressBar>(c).Value;
+        static TextBox LogBox(CfgFwDownloadControl c) => (TextBox)c.Controls.Find("textBoxLog", true).Single();
+        static int Progress(CfgFwDownloadControl c) => c.Controls.Find("progressBar1", true).OfType<ProgressBar>().Single().Value;
 
         static bool Upload(StandIn stand, CfgFwDownloadControl control, byte[] data)
         {
@@ -44,7 +43,7 @@ namespace Tests
                 string log = LogBox(control).Text;
                 Assert.Contains("0x0-0xF,", log);
                 Assert.Contains("0x" + (data.Length - 1).ToString("X") + ",", log);
-                Assert.Contains("FW_UPLOAD_FINISHED", log);
+                Assert.Contains(National.GetText("FW_UPLOAD_FINISHED"), log);
                 Assert.Equal(1000, Progress(control));
             }
         }
@@ -61,7 +60,7 @@ namespace Tests
 
                 Assert.False(Upload(stand, control, Image(5000)));
                 Assert.False(control.CancelUpgrade);
-                Assert.DoesNotContain("FW_UPLOAD_FINISHED", log.Text);
+                Assert.DoesNotContain(National.GetText("FW_UPLOAD_FINISHED"), log.Text);
                 Assert.True(Progress(control) < 1000);
             }
         }
@@ -73,7 +72,7 @@ namespace Tests
             using (var control = new CfgFwDownloadControl())
             {
                 Assert.False(Upload(stand, control, Image(2000, 'X')));
-                Assert.Contains("FW_ERROR_FW_MARK", LogBox(control).Text);
+                Assert.Contains(National.GetText("FW_ERROR_FW_MARK"), LogBox(control).Text);
             }
         }
     }

@@ -29,6 +29,7 @@ namespace Tests
         {
             using (var s = new StandIn(Device.m_DeviceStringPro))
             {
+                s.ExecuteAtCommand(CfgRTCCommands.CmdSetTime(new DateTime(2001, 2, 3, 4, 5, 6), TimeSpan.FromHours(-5)));
                 var control = new CfgRTCSettingsControl { ExecuteAtCommand = s.ExecuteAtCommand };
                 Assert.True(control.SetTimeFromPC());
 

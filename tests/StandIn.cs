@@ -78,7 +78,7 @@ namespace Tests
         {
             Close();
             m_Telnet.Open();
-            DeviceInitState init = DeviceInitState.Commands;
+            DeviceInitState init = DeviceInitState.Data; // TCP, as Main.Init: Exit sends ATO
             DeviceState state = m_DataMode
                 ? Device.SolveAtMode(m_Comm, password ?? "", out init)
                 : Device.Login(m_Comm, password ?? "");
@@ -97,7 +97,7 @@ namespace Tests
             return m_Device;
         }
 
-        /// <summary>Exits the device (ATO when it was found in command mode) and closes the connection.</summary>
+        /// <summary>Exits the device (ATO when it was found in data mode) and closes the connection.</summary>
         public void Close()
         {
             if (m_Device != null)

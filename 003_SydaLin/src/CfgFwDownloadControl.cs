@@ -61,7 +61,7 @@ namespace SydaLin
         /// <summary>Progress on a 0-1000 scale.</summary>
         public void SetProgressBarValue(int value)
         {
-            progressBar1.Value = Math.Max(progressBar1.Minimum, Math.Min(progressBar1.Maximum, value));
+            progressBar1.Value = value;
         }
 
         public void National_OnLanguageChanged(string lang_id)

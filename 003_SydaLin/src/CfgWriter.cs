@@ -414,7 +414,7 @@ namespace SydaLin
                 firmwareBlock = fwDownloadDataList.GetRange(fwBlockBounds[0], fwBlockBounds[1] - fwBlockBounds[0] + 1).ToArray();
                 // Progress is shown in tenths of a percent, 0 to 1000, e.g. end 511 out of 2048
                 // bytes gives 249.
-                fwDownloadControl.SetProgressBarValue(fwBlockBounds[1] * 1000 / fwDownloadDataList.Count);
+                fwDownloadControl.SetProgressBarValue((int)((long)fwBlockBounds[1] * 1000 / fwDownloadDataList.Count));
                 fwDownloadControl.SetLogText(National.GetText("FW_UPLOAD_BLOCK") + ": 0x" + fwBlockBounds[0].ToString("X") + "-" + "0x" + fwBlockBounds[1].ToString("X") + ", " + National.GetText("FW_BLOCK_SIZE") + ": " + firmwareBlock.Length.ToString() + "\r\n");
 
                 // next response

@@ -992,10 +992,13 @@ namespace SydaLinProgram
 
         Boolean checkFirmwareData(CfgFwDownload fwDownload, Byte[] fwData)
         {
-            // A file shorter than the 16-byte header is rejected without any log line or message
-            // box. The header checks below index up to byte 15.
+            // A file shorter than the 16-byte header is rejected as wrongly sized. The header
+            // checks below index up to byte 15.
             if (fwData.Length < 16)
             {
+                cfgFwDownloadControl1.SetLogText(National.GetText("FW_FILE_LENGTH_INCOSISTENT") + "\r\n");
+                MessageBox.Show(National.GetText("FW_FILE_LENGTH_INCOSISTENT") + ":\r\n" + fwDownload.m_FirmwarePath,
+                    National.GetText("FW_UPLOAD_MESSAGE"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // The first two bytes must be the ASCII characters 'S' and 'C'. This is the only file

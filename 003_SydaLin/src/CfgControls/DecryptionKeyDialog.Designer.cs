@@ -33,7 +33,6 @@ namespace SydaLin.CfgControls
             // 
             // textBoxKey
             // 
-            this.textBoxKey.Font = new System.Drawing.Font("Courier New", 8.25F);
             this.textBoxKey.Location = new System.Drawing.Point(12, 31);
             this.textBoxKey.MaxLength = 32;
             this.textBoxKey.Name = "textBoxKey";
