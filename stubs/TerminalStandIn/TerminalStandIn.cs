@@ -1,4 +1,4 @@
-// Stand-in for the real terminal (SmartCOM / iQloud data terminal). It is not part of the program:
+// Stand-in for the real data terminal. It is not part of the program:
 // it listens on 127.0.0.1 and answers the AT protocol of shared/PROTOCOL.md from an in-memory
 // state that the writes change, so that the program and its tests can run without the device.
 // One connection at a time; each connection starts at the password line (or in data mode with
@@ -277,7 +277,7 @@ namespace TerminalStandIn
 
         public readonly string SerialNumber = "2107000154";
         public readonly string ModuleText = "Cinterion EHS6 REVISION 03.001";
-        public readonly string Operator = "Norvinia Mobile";
+        public readonly string Operator = "Test Mobile";
         public readonly string Iccid = "8942001234567890123";
         public readonly int Signal = 21;
 

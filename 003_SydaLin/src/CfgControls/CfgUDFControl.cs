@@ -537,13 +537,6 @@ namespace SydaLin.CfgControls
                 return;
             }
 
-            // The code goes between quotes unescaped, so a quote in it would end it early.
-            if ((commands.Param1 + commands.Param2 + commands.ActionParams).Contains("\""))
-            {
-                ShowInputWarning("CFG_UDF_POPUP_QUOTE_NOT_ALLOWED");
-                return;
-            }
-
             if (!ExecuteAndRefresh(commands.CmdAdd()))
             {
                 return;
