@@ -37,8 +37,7 @@ namespace SydaLin
             foreach (string line in error.m_ErrorBuffer.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string row = line.Trim();
-                // Skips empty lines and the echoed query.
-                if (row.Length == 0 || row.StartsWith(CfgError.m_ReadString.TrimEnd('\r'), StringComparison.OrdinalIgnoreCase)) continue;
+                if (row.Length == 0) continue;
                 listViewErrors.Items.Add(new ListViewItem(new[] { row, GetMeaning(table, row) }));
             }
         }

@@ -289,10 +289,9 @@ namespace SydaLin
             CfgError error = new CfgError();
             if ( string.IsNullOrEmpty( at ) ) return null;
 
-            // Skips the echoed command together with its line break; the offset is the length of
-            // m_ReadString plus one character for the newline.
-            int errIndex = at.IndexOf("at^scerr?\r\n");
-            if ( errIndex > -1 ) error.m_ErrorBuffer = at.Substring(errIndex + CfgError.m_ReadString.Length + 1);
+            // Skips the echoed command together with the line break that follows it.
+            int errIndex = at.IndexOf(CfgError.m_ReadString);
+            if ( errIndex > -1 ) error.m_ErrorBuffer = at.Substring(errIndex + CfgError.m_ReadString.Length).TrimStart('\r', '\n');
             else
             error.m_ErrorBuffer = at;
             return error;
