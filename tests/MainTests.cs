@@ -58,8 +58,15 @@ namespace Tests
         public void LanguageSwitchIsKeptAcrossRuns()
         {
             Main main = Start(true);
+            // A page hidden during the switch comes back in the new language.
+            TabPage errors = Get<TabPage>(main, "tabPage4");
+            ToolStripItemCollection view = Get<ToolStripMenuItem>(main, "viewToolStripMenuItem").DropDownItems;
+            view.Cast<ToolStripButton>().Single(i => i.Tag == errors).PerformClick();
             Get<ToolStripMenuItem>(main, "czToolStripMenuItem").PerformClick();
             Assert.Equal("Soubor", MenuText(main));
+            view.Cast<ToolStripButton>().Single(i => i.Tag == errors).PerformClick();
+            Assert.Equal("Chyby", errors.Text);
+            Assert.Equal(CommonUtils.National.GetText("CFG_ERR_COLUMN_RECORD"), errors.Controls[0].Controls.OfType<ListView>().Single().Columns[0].Text);
             main.Close();
 
             main = Start(false);

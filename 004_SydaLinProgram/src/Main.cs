@@ -615,6 +615,10 @@ namespace SydaLinProgram
         private void National_OnLanguageChanged(string lang_id)
         {
             National.SetText(this);
+            // SetText reaches only the pages in tabControl1, so hidden pages are translated here,
+            // before UpdateGUI_PRO sets the "(PRO)" captions.
+            foreach (TabPage tabPage in tabPages)
+                if (!tabControl1.TabPages.Contains(tabPage)) National.SetTexts(tabPage);
             // because of labels "(PRO)"
             UpdateGUI_PRO();
 
