@@ -145,6 +145,7 @@ namespace Tests
             using (StandIn standIn = new StandIn())
             {
                 Main main = Start(true, standIn);
+                standIn.ExecuteAtCommand("at^sccfg=\"auth_ip\",1");
                 Call(main, "LoadConfiguration");
                 Configuration cfg = new Configuration();
                 cfg.DataModel.CompatibilityModel.CfgMode = Get<CfgModeControl>(main, "cfgModeControl1").GetCfg() as CfgMode;
@@ -152,8 +153,10 @@ namespace Tests
                 Assert.True(cfg.SaveToFile(file));
                 Assert.Contains("CfgWMBusModel", File.ReadAllText(file));
                 Assert.Contains("CfgEthernetModel", File.ReadAllText(file));
+                Assert.Contains("<IsEnabled>true</IsEnabled><Addresses><string>192.168.1.10</string></Addresses>", System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), @"\s", ""));
 
                 standIn.ExecuteAtCommand("at^sccfg=\"GPRS_APN\",\"changed\"", "at^scudf=\"clear\"");
+                standIn.ExecuteAtCommand("at^scipauth=\"clear\"", "at^sccfg=\"auth_ip\",0");
                 Configuration back = new Configuration();
                 Assert.True(back.ReadFromFile(file));
                 Assert.True(standIn.OpenAndClose(dev =>
@@ -164,6 +167,9 @@ namespace Tests
                 string[] read = standIn.ExecuteAtCommand("at^sccfg?", "at^scudf?");
                 Assert.Contains("\"internet\"", read[0]);
                 Assert.Contains("$DIN1&!$DIN2", read[1]);
+                Assert.Contains("AUTH_IP\",1", read[0]);
+                Call(main, "LoadConfiguration");
+                Assert.Contains("192.168.1.10", Get<SydaLin.CfgControls.CfgIPAccessControl>(main, "cfgIPAccessControl1").Model.Addresses);
                 Assert.False(back.ReadFromFile(file + ".missing"));
                 main.Close();
             }

@@ -412,6 +412,9 @@ namespace SydaLinProgram
             String response = writer.Write(CfgUDFCommands.CmdGet());
             cfgUDFControl1.ParseConditionList(response);
 
+            // IP access
+            cfgIPAccessControl1.ParseIPAccess(writer.Write(CfgIPAccessCommands.CmdGetConfig()), writer.Write(CfgIPAccessCommands.CmdGetAddresses()));
+
             if (m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH)
             {
                 // WMBus

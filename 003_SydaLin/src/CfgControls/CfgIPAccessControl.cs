@@ -197,11 +197,19 @@ namespace SydaLin.CfgControls
         private void ReadData()
         {
             string[] reply = CfgCommands.ExecuteAtCommand(CfgIPAccessCommands.CmdGetConfig(), CfgIPAccessCommands.CmdGetAddresses());
+            ParseIPAccess(reply[0], reply[1]);
+        }
+
+        /// <summary>
+        /// Shows the state and the list from the replies to CmdGetConfig and CmdGetAddresses.
+        /// </summary>
+        public void ParseIPAccess(string configReply, string addressesReply)
+        {
             // An empty reply means no connection; Main has already said why.
-            if (!string.IsNullOrEmpty(reply[0]))
+            if (!string.IsNullOrEmpty(configReply))
             {
-                IsEnabled = CfgIPAccessCommands.IsEnabled(reply[0]);
-                ShowList(CfgCommands.IsOk(reply[1]), reply[1]);
+                IsEnabled = CfgIPAccessCommands.IsEnabled(configReply);
+                ShowList(CfgCommands.IsOk(addressesReply), addressesReply);
             }
         }
 
@@ -247,18 +255,6 @@ namespace SydaLin.CfgControls
                 Model.Addresses.Add(item.Address);
             }
             return ok;
-        }
-
-        /// <summary>
-        /// Main does not read this tab, so it is read whenever it comes into view.
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            base.OnVisibleChanged(e);
-            if (Visible && CfgCommands.ExecuteAtCommand != null)
-            {
-                ReadData();
-            }
         }
 
         private void checkBoxEnabled_CheckedChanged(object sender, EventArgs e)
