@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Communication;
 using SydaLin;
@@ -55,6 +58,27 @@ namespace Tests
             using (StandIn standIn = new StandIn(password: configured))
             {
                 Assert.Equal(expected, Device.Login(Connect(standIn), given));
+            }
+        }
+
+        [Fact]
+        public void Failed_connect_releases_socket_and_log_for_the_next_session()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Telnet telnet = (Telnet)standIn.Comm.m_CommObject;
+                var silent = new TcpListener(IPAddress.Loopback, 0);
+                silent.Start();
+                int deadPort = ((IPEndPoint)silent.LocalEndpoint).Port;
+                silent.Stop();
+
+                telnet.m_TelnetPref.m_Port = deadPort;
+                telnet.Open();
+                Assert.Equal(Mode.Disconnected, standIn.Comm.Mode);
+                telnet.m_TelnetPref.m_Port = standIn.Port;
+                Assert.Equal(DeviceState.Ok, Device.Login(Connect(standIn), ""));
+                telnet.Close();
+                Assert.Contains("-->>", File.ReadAllText(standIn.Comm.m_StorageDir + "\\Log.txt"));
             }
         }
 

@@ -11,8 +11,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs of the main form: start, language, view, about, the terminal console, export/import
-    /// and factory reset, driven through Main as a user would (its private handlers by name).
+    /// Jobs of the main form: start, communication settings, read, language, view, about, the
+    /// terminal console, export/import and factory reset, driven through Main as a user would (its
+    /// private handlers by name), and the common parts they rest on.
     /// </summary>
     public class MainTests
     {
@@ -97,6 +98,26 @@ namespace Tests
             view.Cast<ToolStripButton>().Single(i => i.Tag == rs232).PerformClick();
             Assert.Equal(place, tabs.TabPages.IndexOf(rs232));
             main.Close();
+        }
+
+        [Fact]
+        public void SerialSettingsOfferOnlyStopBitsThatLoadAgain()
+        {
+            Comm comm = new Comm { StorageDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) };
+            Directory.CreateDirectory(comm.m_StorageDir);
+            comm.LoadSettings();
+            Serial serial = new Serial(comm);
+            serial.LoadSettings();
+            SerialSettingsCtrl settings = new SerialSettingsCtrl();
+            settings.cbCom.Items.Add("COM1"); // as a Windows machine lists its ports
+            serial.SetSettingsControl(settings);
+            foreach (object stopBits in settings.cbStopBits.Items)
+            {
+                settings.cbStopBits.SelectedItem = stopBits;
+                settings.SaveSettings();
+                new Serial(comm).LoadSettings();
+            }
+            Directory.Delete(comm.m_StorageDir, true);
         }
 
         [Fact]

@@ -341,11 +341,15 @@ namespace Communication
                 try
                 {
                     // Either field being null means no file was opened, and closing is skipped.
+                    // Both are cleared, so later data is not written to the closed file.
+                    lock (zamek)
                     if ((m_LogWriter != null) && (m_LogStream != null))
                     {
                         m_LogWriter.Close();
                         m_LogStream.Close();
                         m_LogStream.Dispose(); 
+                        m_LogWriter = null;
+                        m_LogStream = null;
                     }
                 }
                 catch
@@ -376,6 +380,9 @@ namespace Communication
             {
                 try
                 {
+                    // The receive thread and the UI thread both write here; zamek keeps their
+                    // lines apart.
+                    lock (zamek)
                     if (m_LogWriter != null)
                     {
                         // A non-null prefix marks an outgoing write: it adds a header line with
@@ -586,6 +593,11 @@ namespace Communication
             catch
             {
               flagOpened = false; //leave this hell...
+              // The socket and the log opened above are released, so Close has nothing left to
+              // do and the next Open can open the log again.
+              if (m_HostSocket != null) m_HostSocket.Close();
+              m_HostSocket = null;
+              m_Comm.Close();
             }
             // Cleared after flagOpened is set, so Open's busy-wait loop sees the final result once
             // it exits.
@@ -899,7 +911,6 @@ namespace Communication
         
         public static void FillStopBits(System.Windows.Forms.ComboBox.ObjectCollection cbBox)
         {
-            cbBox.Add(new CfgComboItem("COMM_CFG_SERIAL_STOPBITS_NONE", System.IO.Ports.StopBits.None));
             cbBox.Add(new CfgComboItem("COMM_CFG_SERIAL_STOPBITS_ONE", System.IO.Ports.StopBits.One));
             cbBox.Add(new CfgComboItem("COMM_CFG_SERIAL_STOPBITS_ONEPFIVE", System.IO.Ports.StopBits.OnePointFive));
             cbBox.Add(new CfgComboItem("COMM_CFG_SERIAL_STOPBITS_TWO", System.IO.Ports.StopBits.Two));
@@ -1162,12 +1173,11 @@ namespace Communication
             try
             {
                 char[] buffer = new char[port.BytesToRead];
-                // BytesToRead is read again here and may exceed the buffer length taken above if
-                // more data arrived in between, in which case Read throws and the chunk is dropped
-                // by the catch.
-                port.Read(buffer, 0, port.BytesToRead);
+                // Reads at most what the buffer holds; data that arrives later raises the event
+                // again.
+                int count = port.Read(buffer, 0, buffer.Length);
                 StringBuilder sb = new StringBuilder();
-                string str = sb.Append(buffer).ToString();
+                string str = sb.Append(buffer, 0, count).ToString();
                 
                 m_Comm.DataReceived(str);
             }
