@@ -1,9 +1,12 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CommonUtils;
 using Communication;
+using hipconflib;
 using SydaLin;
 using SydaLinProgram;
 using Xunit;
@@ -118,6 +121,58 @@ namespace Tests
                 new Serial(comm).LoadSettings();
             }
             Directory.Delete(comm.m_StorageDir, true);
+        }
+
+        [Fact]
+        public void ThreeStateButtonHoverAndVeto()
+        {
+            Bitmap hoverChecked = new Bitmap(1, 1);
+            ThreeStateButton button = new ThreeStateButton { HoverImageChecked = hoverChecked };
+            button.CheckState = CheckState.Indeterminate;
+            Assert.Same(hoverChecked, button.HoverImage);
+
+            // A vetoed change to Unchecked changes nothing; the next change is still announced.
+            bool veto = false;
+            int announced = 0;
+            button.BeforeSelect += (ThreeStateButton b, ref bool abort) => abort = veto;
+            button.AfterSelect += b => announced++;
+            veto = true;
+            button.CheckState = CheckState.Unchecked;
+            veto = false;
+            announced = 0;
+            button.CheckState = CheckState.Checked;
+            Assert.Equal(1, announced);
+        }
+
+        [Fact]
+        public void SerializersKeepFilesAndLoadNoAssemblyTwice()
+        {
+            string file = Path.GetTempFileName();
+            // A failed save keeps the file that was there.
+            File.WriteAllText(file, "old");
+            Assert.ThrowsAny<InvalidOperationException>(() => GenericSerializer.SaveAs<object>(new Version(1, 2), file));
+            Assert.Equal("old", File.ReadAllText(file));
+
+            // A serializer with extra types is built once, not one new assembly a call (the runner
+            // may load one or two of its own meanwhile).
+            Type[] extra = { typeof(CommPref) };
+            GenericSerializer.Deserialize<object>(GenericSerializer.Serialize<object>(new CommPref(), extra), extra);
+            int loaded = AppDomain.CurrentDomain.GetAssemblies().Length;
+            for (int i = 0; i < 10; i++)
+                Assert.IsType<CommPref>(GenericSerializer.Deserialize<object>(GenericSerializer.Serialize<object>(new CommPref(), extra), extra));
+            Assert.InRange(AppDomain.CurrentDomain.GetAssemblies().Length - loaded, 0, 3);
+
+            // An ini file written twice by one object keeps its section header.
+            IniFile ini = new IniFile(file);
+            for (int i = 1; i <= 2; i++)
+            {
+                ini.WriteVer("1");
+                ini.WriteString("Main", "Port", i.ToString());
+                ini.Flush();
+            }
+            ini.Load();
+            Assert.Equal("2", ini.ReadString("Main", "Port", ""));
+            File.Delete(file);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -7,10 +8,31 @@ using System.IO;
 namespace CommonUtils
 {
   /// <summary>
-  /// Static wrappers around XmlSerializer; every call builds a new serializer for T and extraTypes.
+  /// Static wrappers around XmlSerializer; a serializer for T and extraTypes is built once and kept.
   /// </summary>
   public class GenericSerializer
   {
+    // XmlSerializer caches only the constructors without extra types; any other builds and loads
+    // a new assembly on each call, which is never unloaded.
+    private static Dictionary<string, XmlSerializer> m_Serializers = new Dictionary<string, XmlSerializer>();
+
+    private static XmlSerializer GetSerializer(Type type, Type[] extraTypes)
+    {
+      string key = type.AssemblyQualifiedName;
+      if (extraTypes != null)
+        foreach (Type extra in extraTypes) key += "|" + extra.AssemblyQualifiedName;
+      lock (m_Serializers)
+      {
+        XmlSerializer serializer;
+        if (!m_Serializers.TryGetValue(key, out serializer))
+        {
+          serializer = new XmlSerializer(type, extraTypes);
+          m_Serializers[key] = serializer;
+        }
+        return serializer;
+      }
+    }
+
     #region serialization
 
     public static string Serialize<T>(T obj)
@@ -51,7 +73,7 @@ namespace CommonUtils
 
       try
       {
-        xmlSerializer = new XmlSerializer(typeof(T), extraTypes);
+        xmlSerializer = GetSerializer(typeof(T), extraTypes);
         stringWriter = new StringWriter();
         xmlSerializer.Serialize(stringWriter, obj);
         stringWriter.Flush();
@@ -79,7 +101,7 @@ namespace CommonUtils
 
     public static void Serialize<T>(T obj, XmlWriter writer, Type[] extraTypes)
     {
-      XmlSerializer ser = new XmlSerializer(typeof(T), extraTypes);
+      XmlSerializer ser = GetSerializer(typeof(T), extraTypes);
       ser.Serialize(writer, obj);
     }
 
@@ -95,7 +117,7 @@ namespace CommonUtils
 
     public static T Deserialize<T>(XmlReader reader, Type[] extraTypes)
     {
-      XmlSerializer deserializer = new XmlSerializer(typeof(T), extraTypes);
+      XmlSerializer deserializer = GetSerializer(typeof(T), extraTypes);
       return (T)deserializer.Deserialize(reader);
     }
 
@@ -135,7 +157,7 @@ namespace CommonUtils
 
       try
       {
-        xmlSerializer = new XmlSerializer(typeof(T), extraTypes);
+        xmlSerializer = GetSerializer(typeof(T), extraTypes);
         stringReader = new StringReader(XML);
         return (T)xmlSerializer.Deserialize(stringReader);
       }
@@ -159,11 +181,6 @@ namespace CommonUtils
 
     public static void SaveAs<T>(T Obj, string FileName, Encoding encoding, Type[] extraTypes)
     {
-      // The old file is removed before anything is written, so a later failure leaves no file
-      // behind.
-      if (File.Exists(FileName))
-        File.Delete(FileName);
-
       // A bare file name gives an empty directory, and the create step is skipped.
       string dirName = Path.GetDirectoryName(FileName);
       if (!string.IsNullOrEmpty(dirName))
@@ -180,7 +197,9 @@ namespace CommonUtils
       // Lets characters that are invalid in XML be written without an exception; Open reads with
       // the same setting.
       Ws1.CheckCharacters = false;
-      using (XmlWriter writer = XmlWriter.Create(FileName, Ws1))
+      // The text is built in memory first, so a failed serialization keeps the old file.
+      MemoryStream stream = new MemoryStream();
+      using (XmlWriter writer = XmlWriter.Create(stream, Ws1))
       {
         // A null extraTypes picks the overload without extra types.
         if (extraTypes != null)
@@ -190,6 +209,9 @@ namespace CommonUtils
         writer.Flush();
         xdoc1.Save(writer);        
       }
+      if (File.Exists(FileName))
+        File.Delete(FileName);
+      File.WriteAllBytes(FileName, stream.ToArray());
     }
 
     public static void SaveAs<T>(T Obj, string FileName, Type[] extraTypes)

@@ -45,9 +45,12 @@ namespace CommonUtils
       set
       {
         m_Expanded = value;
-        // Raises Expanded even when the value is unchanged, and does not change
-        // btnExpander.Checked.
-        OnExpanded();
+        // Raises Expanded once, even when the value is unchanged. The button follows, so the next
+        // click toggles from this state; a change raises Expanded through its CheckedChanged.
+        if (btnExpander.Checked != value)
+          btnExpander.Checked = value;
+        else
+          OnExpanded();
       }
     }
 

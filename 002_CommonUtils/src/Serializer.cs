@@ -54,10 +54,9 @@ namespace CommonUtils
     {
       try {
         XmlSerializer ser = new XmlSerializer(type);
-        // FileMode.Create truncates an existing file.
-        Stream stream = new FileStream(file, FileMode.Create);
-        ser.Serialize(stream, instance);
-        stream.Close();
+        // FileMode.Create truncates an existing file. The stream is closed on failure too.
+        using (Stream stream = new FileStream(file, FileMode.Create))
+          ser.Serialize(stream, instance);
       } catch {
         return false;
       }

@@ -112,9 +112,9 @@ namespace CommonUtils
     public Image HoverImage
     {
       get {
-        // When slot 4 is set the index becomes 3 + CheckState, giving 4 when checked; otherwise it
+        // When slot 4 is set it is used while Checked (also true for Indeterminate); otherwise it
         // is always slot 3.
-        return m_buttonImages[3 + (m_buttonImages[4] != null ? (int)CheckState : 0)];
+        return m_buttonImages[3 + (m_buttonImages[4] != null && Checked ? 1 : 0)];
       }
       set {
         bool isUsed = ReferenceEquals(m_buttonImages[3], value);
@@ -226,8 +226,10 @@ namespace CommonUtils
         if (AfterSelect != null) AfterSelect(this);
       }
       else {
-        // A veto always ends unchecked, whatever state was attempted.
+        // A veto always ends unchecked, whatever state was attempted. When the button already was
+        // unchecked no nested call clears the flag, so it is cleared here.
         Checked = false;
+        m_Abort = false;
       }
 
       RefreshSmallImage();

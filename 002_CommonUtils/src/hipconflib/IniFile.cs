@@ -79,8 +79,8 @@ namespace hipconflib
                         val = s.Substring(rezPos + 1);
                         // Keys are stored as "section:key", e.g. "Main:Port". Text around '=' is
                         // kept as is, so "a = 1" gives key "a " and value " 1". A duplicate key in
-                        // one section, or a second Load without Free, makes Add throw.
-                        items.Add(currSection + ":" + key, val);
+                        // one section, or a second Load without Free, keeps the last value read.
+                        items[currSection + ":" + key] = val;
                     }
                 }
             }//конец цикла while
@@ -119,6 +119,8 @@ namespace hipconflib
             // they use this writer, and Flush closes it.
             sr = new StreamWriter(fileName);
             sr.WriteLine(ver);
+            // A new file has no section yet, so the first WriteString writes its header.
+            lastSection = "";
         }
 
         public void WriteStr(string str)
@@ -226,7 +228,7 @@ namespace hipconflib
                 // Reading 7 bytes gives "a=1\0b=2", which splits into two entries with no empty
                 // tail. Each byte becomes one char.
                 for (int j = 0; j < i - 1; j++)
-                    sb.Append((char)Marshal.ReadByte(new IntPtr((uint)ipReturn + j)));
+                    sb.Append((char)Marshal.ReadByte(IntPtr.Add(ipReturn, j)));
             }
             finally
             {
