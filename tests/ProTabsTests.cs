@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SydaLin;
 using SydaLin.CfgControls;
@@ -21,6 +23,45 @@ namespace Tests
                 var control = new CfgWMBusControl();
                 control.ParseDeviceList(r[1]);
                 Assert.Contains(control.Model.Devices, d => (d.Code, d.SerialNumber, d.Timeout) == ("ABC", "1234", "400"));
+
+                // A US device: the version goes quoted, as the command's syntax gives it.
+                r = s.ExecuteAtCommand(CfgWMBusCommands.CmdAddDevice("ABD", "5678", "0", "4c", "01"),
+                    CfgWMBusCommands.CmdGetDevices());
+                Assert.True(CfgCommands.IsOk(r[0]));
+                control.ParseDeviceList(r[1]);
+                Assert.Contains(control.Model.Devices, d => (d.Code, d.Version, d.Device) == ("ABD", "4C", "01"));
+            }
+        }
+
+        [Fact]
+        public void WMBusExportKeepsTheMessagesWhenTheFileCannotBeWritten()
+        {
+            FieldInfo documents = typeof(AppConfig).GetField("m_userDocumentsDirectory", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = documents.GetValue(null);
+            using (var s = new StandIn(Device.m_DeviceStringPro))
+            using (var control = new CfgWMBusControl { ExecuteAtCommand = s.ExecuteAtCommand, OpenAndCloseCom = s.OpenAndClose })
+            {
+                // A folder that exists and takes no new file.
+                documents.SetValue(null, "/proc/");
+                // Every message box is answered OK: the confirmation and the error.
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (o, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        box.DialogResult = DialogResult.OK;
+                };
+                answer.Start();
+                try
+                {
+                    typeof(CfgWMBusControl).GetMethod("buttonExport_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(control, new object[] { null, EventArgs.Empty });
+                }
+                finally
+                {
+                    answer.Stop();
+                    documents.SetValue(null, saved);
+                }
+                Assert.Contains("\"MESS_CNT\",2", s.ExecuteAtCommand(CfgWMBusCommands.CmdGetDevices())[0]);
             }
         }
 

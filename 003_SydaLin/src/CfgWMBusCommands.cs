@@ -54,7 +54,7 @@ namespace SydaLin
             //AT^SCWMBUS="dev_add","LSE",59721090,0,"4c",1
 
             return "at^scwmbus=" + quote("dev_add") + "," + quote(code) + "," + serialNumber + (string.IsNullOrEmpty(timeout)?",0": ","+timeout) + 
-                (string.IsNullOrEmpty(version) ? "" : "," + version + "," + device);
+                (string.IsNullOrEmpty(version) ? "" : "," + quote(version) + "," + device);
         }
 
         /// <summary>

@@ -322,7 +322,7 @@ namespace SydaLin
                     if (startIndex != -1)
                     {
                         // split string to response code and parameters
-                        fwRespDataArray = singleResponse.Substring(CfgFwDownload.m_FwUpgradeResponse.Length).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        fwRespDataArray = singleResponse.Substring(startIndex + CfgFwDownload.m_FwUpgradeResponse.Length).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                         break;
                     }
                 }

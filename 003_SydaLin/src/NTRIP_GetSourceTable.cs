@@ -50,6 +50,7 @@ namespace SydaLin
                                 else
                                 {
                                     if (done != null) done(false, null, (int)resp.StatusCode, null);
+                                    resp.Close();
                                     return;
                                 }
                             }

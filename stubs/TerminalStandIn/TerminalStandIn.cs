@@ -844,14 +844,15 @@ namespace TerminalStandIn
             {
                 case "DEV_ADD":
                 {
-                    // "dev_add","ABC",serial[,timeout[,version,device]]
+                    // "dev_add","ABC",serial[,timeout[,"version",device]]
                     if (args.Count != 3 && args.Count != 4 && args.Count != 6) return Error;
                     if (!args[1].Quoted || !Regex.IsMatch(args[1].Text, "^[A-Za-z]{3}$")) return Error;
                     if (args[2].Quoted || !Regex.IsMatch(args[2].Text, "^[0-9]{1,8}$")) return Error;
                     var d = new WMBusDevice { Code = args[1].Name, Serial = long.Parse(args[2].Text).ToString(CultureInfo.InvariantCulture) };
                     if (args.Count >= 4 && (args[3].Quoted || !int.TryParse(args[3].Text, NumberStyles.None, CultureInfo.InvariantCulture, out d.Timeout)))
                         return Error;
-                    if (args.Count == 6 && (!TryHexByte(args[4], out d.Version) || !TryHexByte(args[5], out d.DeviceType)))
+                    if (args.Count == 6 && (!args[4].Quoted || !TryHexByte(args[4], out d.Version)
+                        || args[5].Quoted || !TryHexByte(args[5], out d.DeviceType)))
                         return Error;
                     if (s.WMBusDevices.Count >= TerminalState.WMBusMaxDevices
                         || s.WMBusDevices.Any(x => x.Code == d.Code && x.Serial == d.Serial)) return Error;

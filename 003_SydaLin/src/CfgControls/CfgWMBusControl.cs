@@ -820,9 +820,15 @@ namespace SydaLin.CfgControls
         private void buttonDeleteMsg_Click(object sender, EventArgs e)
         {
             string getDevicesReply;
-            DeleteOldestMessage(out getDevicesReply);
-
-            richTextBoxMessage.Text = "";
+            if (DeleteOldestMessage(out getDevicesReply))
+            {
+                richTextBoxMessage.Text = "";
+            }
+            else
+            {
+                MessageBox.Show(Common.GetLocalizedString("CFG_WM_POPUP_DELETING_FAILED"),
+                    Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             UpdateMessageCount(getDevicesReply);
         }
 
@@ -999,6 +1005,11 @@ namespace SydaLin.CfgControls
             int i = 0;
             uint count = 0;
 
+            // The timestamp is part of the file name so each export gets its own file. For
+            // example, 2:05:09.37 PM gives "TC_MESSAGES_<date>_T14-05-09-37".
+            string fileName = "TC_MESSAGES_" + DateTime.Now.ToString("yyyy-MM-dd_THH-mm-ss-ff");
+            string path = AppConfig.UserDocumentsDirectory + fileName + ".txt";
+
             OpenAndCloseCom(delegate(Device dev)
             {
                 CfgWriter writer = new CfgWriter(dev);
@@ -1020,7 +1031,8 @@ namespace SydaLin.CfgControls
 
                 // Each pass reads the oldest message and then deletes it, so the next pass's
                 // oldest is the following message. The delete must come after the message is
-                // stored in the list, or a message could be lost without being exported.
+                // stored in the list and in the file, or a message could be lost without being
+                // exported.
                 for (i = 0; i < count; i++)
                 {
                     // Progress is computed before the read, so the first step already shows some
@@ -1037,6 +1049,17 @@ namespace SydaLin.CfgControls
                         return;
                     }
                     messages.Add(message);
+                    try
+                    {
+                        File.AppendAllLines(path, new[] { message });
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show(Common.GetLocalizedString("CFG_WM_POPUP_CREATE_FILE_FAILED"),
+                            Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        count = 0;
+                        return;
+                    }
 
                     string deleteMsgReply = writer.Write(CfgWMBusCommands.CmdDeleteOldestMessage());
                     if (!CfgCommands.IsOk(deleteMsgReply))
@@ -1053,9 +1076,9 @@ namespace SydaLin.CfgControls
 
             waitDialog.Close();
 
-            // A failed uint.TryParse also leaves count at 0. So this covers both the unparsable
-            // reply and the empty store, and the delegate has already shown the matching message
-            // box.
+            // A failed uint.TryParse also leaves count at 0, and a file that cannot be written sets
+            // it back to 0. So this covers the unparsable reply, the empty store and the file, and
+            // the delegate has already shown the matching message box.
             if (count == 0)
             {
                 return;
@@ -1069,11 +1092,6 @@ namespace SydaLin.CfgControls
                     Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-
-            // The timestamp is part of the file name so each export gets its own file. For
-            // example, 2:05:09.37 PM gives "TC_MESSAGES_<date>_T14-05-09-37".
-            string fileName = "TC_MESSAGES_" + DateTime.Now.ToString("yyyy-MM-dd_THH-mm-ss-ff");
-            string path = AppConfig.UserDocumentsDirectory + fileName + ".txt";
 
             try
             {
