@@ -124,6 +124,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ReadSurvivesAnOddFirmwareAndAFailedJobReleasesTheTerminal()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Main main = Start(true, standIn);
+                // A firmware text of another form counts as 0.0: no encryption, no crash.
+                Call(main, "GetFirmwareVersion", "");
+
+                // A job that throws still leaves the device, closes the port and frees the menus.
+                var e = Assert.Throws<TargetInvocationException>(() =>
+                    Call(main, "OpenAndCloseComm", (OnComOpenedDelegate)(dev => throw new InvalidOperationException("job"))));
+                Assert.Equal("job", e.InnerException.Message);
+                Assert.False(Get<bool>(main, "flagOpen"));
+                Assert.False(Get<bool>(main, "flagInProgress"));
+                Assert.Equal(Mode.Disconnected, Get<Comm>(main, "m_Communication").Mode);
+                Assert.True(CfgCommands.IsOk(main.ExecuteAtCommand("ati")[0]));
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void ThreeStateButtonHoverAndVeto()
         {
             Bitmap hoverChecked = new Bitmap(1, 1);

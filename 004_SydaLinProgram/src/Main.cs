@@ -511,11 +511,12 @@ namespace SydaLinProgram
             Match match = regex.Match(version);
    
             // From "1.9.17.8.2" only major = 1 and minor = 9 are kept. The other three groups must
-            // still be present for the pattern to match.
+            // still be present for the pattern to match; a version that does not match counts as
+            // 0.0, which offers no encryption.
             m_firmware = new FirmwareVersion()
             {
-                major = Convert.ToInt32(match.Groups["major"].Value),
-                minor = Convert.ToInt32(match.Groups["minor"].Value)
+                major = match.Success ? Convert.ToInt32(match.Groups["major"].Value) : 0,
+                minor = match.Success ? Convert.ToInt32(match.Groups["minor"].Value) : 0
             };
 
 
@@ -734,28 +735,39 @@ namespace SydaLinProgram
             Device dev = null;
             // The result is false only when Init fails. A null delegate still counts as success.
             Boolean result = true;
-            // The stored password is decrypted for every connection. A new password entered in
-            // Init replaces it in the preferences.
-            if (Init(m_Communication, out dev, "", CommonUtils.Security.Decrypt(this.m_Preferences.m_Password)))
+            try
             {
-                if (dev != null && openedDel != null)
+                // The stored password is decrypted for every connection. A new password entered in
+                // Init replaces it in the preferences.
+                if (Init(m_Communication, out dev, "", CommonUtils.Security.Decrypt(this.m_Preferences.m_Password)))
                 {
-                    // Exit runs only after the delegate returns, so the device leaves its session
-                    // before the port closes.
-                    openedDel(dev);
-                    Exit(m_Communication, dev);
+                    if (dev != null && openedDel != null)
+                    {
+                        // Exit runs after the delegate returns or throws, so the device leaves its
+                        // session before the port closes.
+                        try
+                        {
+                            openedDel(dev);
+                        }
+                        finally
+                        {
+                            Exit(m_Communication, dev);
+                        }
+                    }
+                }
+                else
+                {
+                  result = false;
                 }
             }
-            else
+            finally
             {
-              result = false;
+                // The port is closed and the flags cleared on the success and failure paths, and
+                // when the job throws. This re-enables the menus disabled above.
+                CloseComm();
+                flagInProgress = false;
+                updateMenuItems();
             }
-
-            // The port is closed and the flags cleared on both the success and failure paths. This
-            // re-enables the menus disabled above.
-            CloseComm();
-            flagInProgress = false;
-            updateMenuItems();
             return result;
         }
 
