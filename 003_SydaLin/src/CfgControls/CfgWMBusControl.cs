@@ -998,8 +998,6 @@ namespace SydaLin.CfgControls
             waitDialog.ShowProgressBar(true);
             waitDialog.Show();
 
-            List<string> messages = new List<string>();
-
             // i and count are captured by the delegate, so after it returns they say how far the
             // export got. i is the number of messages read and deleted.
             int i = 0;
@@ -1031,8 +1029,7 @@ namespace SydaLin.CfgControls
 
                 // Each pass reads the oldest message and then deletes it, so the next pass's
                 // oldest is the following message. The delete must come after the message is
-                // stored in the list and in the file, or a message could be lost without being
-                // exported.
+                // stored in the file, or a message could be lost without being exported.
                 for (i = 0; i < count; i++)
                 {
                     // Progress is computed before the read, so the first step already shows some
@@ -1048,7 +1045,6 @@ namespace SydaLin.CfgControls
                             Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    messages.Add(message);
                     try
                     {
                         File.AppendAllLines(path, new[] { message });
@@ -1084,22 +1080,11 @@ namespace SydaLin.CfgControls
                 return;
             }
 
-            // A count above 0 with i still 0 means the first read or delete failed, so no file is
-            // written.
+            // A count above 0 with i still 0 means the first read or delete failed, so the export
+            // is reported as failed.
             if (i == 0)
             {
                 MessageBox.Show(Common.GetLocalizedString("CFG_WM_POPUP_WMBUS_NOT_RESPONDING"),
-                    Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
-
-            try
-            {
-                File.WriteAllLines(path, messages);
-            }
-            catch (Exception)
-            {
-                MessageBox.Show(Common.GetLocalizedString("CFG_WM_POPUP_CREATE_FILE_FAILED"),
                     Common.GetLocalizedString("CFG_WM_POPUP_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
