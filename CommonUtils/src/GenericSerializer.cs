@@ -188,18 +188,18 @@ namespace CommonUtils
         DirectoryInfo di = new DirectoryInfo(dirName);
         if (!di.Exists) di.Create();
       }
-      XmlDocument xdoc1 = new XmlDocument();
+      XmlDocument xdoc = new XmlDocument();
 
-      XmlWriterSettings Ws1 = new XmlWriterSettings();
-      Ws1.Indent = true;
-      Ws1.Encoding = encoding;
-      Ws1.CloseOutput = true;
+      XmlWriterSettings writerSettings = new XmlWriterSettings();
+      writerSettings.Indent = true;
+      writerSettings.Encoding = encoding;
+      writerSettings.CloseOutput = true;
       // Lets characters that are invalid in XML be written without an exception; Open reads with
       // the same setting.
-      Ws1.CheckCharacters = false;
+      writerSettings.CheckCharacters = false;
       // The text is built in memory first, so a failed serialization keeps the old file.
       MemoryStream stream = new MemoryStream();
-      using (XmlWriter writer = XmlWriter.Create(stream, Ws1))
+      using (XmlWriter writer = XmlWriter.Create(stream, writerSettings))
       {
         // A null extraTypes picks the overload without extra types.
         if (extraTypes != null)
@@ -207,7 +207,7 @@ namespace CommonUtils
         else  
           Serialize<T>(Obj, writer);
         writer.Flush();
-        xdoc1.Save(writer);        
+        xdoc.Save(writer);        
       }
       if (File.Exists(FileName))
         File.Delete(FileName);
@@ -232,24 +232,23 @@ namespace CommonUtils
 
     public static T Open<T>(string FileName, Type[] extraTypes)
     {
-      T t1;
-      t1 = default(T);
+      T result = default(T);
       // A missing file returns default(T), which is null for reference types.
       if (File.Exists(FileName))
       {
-        XmlReaderSettings settings1 = new XmlReaderSettings();
-        settings1.CloseInput = true;
-        settings1.CheckCharacters = false;
-        using (XmlReader reader1 = XmlReader.Create(FileName, settings1))
+        XmlReaderSettings settings = new XmlReaderSettings();
+        settings.CloseInput = true;
+        settings.CheckCharacters = false;
+        using (XmlReader reader = XmlReader.Create(FileName, settings))
         {
-          reader1.ReadOuterXml();
+          reader.ReadOuterXml();
           if (extraTypes != null)
-            t1 = Deserialize<T>(reader1, extraTypes);
+            result = Deserialize<T>(reader, extraTypes);
           else
-            t1 = Deserialize<T>(reader1);
+            result = Deserialize<T>(reader);
         }
       }
-      return t1;
+      return result;
     }
 
     public static T Open<T>(string FileName)

@@ -46,8 +46,7 @@ namespace CommonUtils
 
       if (m_LogListBox == null) return;
 
-      string c = string.Format("{0}", Line);      
-      m_LogListBox.Items.Add(c);
+      m_LogListBox.Items.Add(Line);
 
       // Selecting the newest item also scrolls the list to it.
       if (m_AutoScroll)

@@ -35,9 +35,9 @@ namespace CommonUtils
     [Browsable(true)]
     public Image UncheckedImage
     {
-      get { return m_buttonImages[0]; }
+      get { return m_buttonImages[(int)CheckState.Unchecked]; }
       set {
-        m_buttonImages[0] = value;
+        m_buttonImages[(int)CheckState.Unchecked] = value;
         RefreshImage();
       }
     }

@@ -211,8 +211,7 @@ namespace hipconflib
             } 
             DateTime dtNow = DateTime.Now;
             // The date part is always today; an hour above 23 makes the constructor throw.
-            DateTime dt = new DateTime(dtNow.Year, dtNow.Month, dtNow.Day, hours, minutes, 0);
-            return dt;            
+            return new DateTime(dtNow.Year, dtNow.Month, dtNow.Day, hours, minutes, 0);
         }
 
         public string[] ReadSection(string section)
@@ -234,16 +233,14 @@ namespace hipconflib
             {
                 Marshal.FreeCoTaskMem(ipReturn);
             }
-            string str = sb.ToString();
-            return str.Split('\0');
+            return sb.ToString().Split('\0');
         }
 
         public bool SectionExists(string section)
         {
             string[] items = ReadSection(section);
             // A missing or empty section yields a single empty string.
-            bool rez = items.Length > 0 && items[0].Length > 0;
-            return rez;
+            return items.Length > 0 && items[0].Length > 0;
         }
 
     }//конец класса IniFile
