@@ -66,12 +66,12 @@ namespace Communication
         private Stream m_LogStream;
         public delegate void OnLogData(string Data);
         public delegate void SetTextCallback(string Text);
-        private event OnLogData d;
+        private event OnLogData m_LogData;
 
         public event OnLogData LogData
         {
-            add { d += value; }
-            remove { d -= value; }
+            add { m_LogData += value; }
+            remove { m_LogData -= value; }
         }
         private string input = "";
         private object zamek = new object();
@@ -111,7 +111,7 @@ namespace Communication
             m_StorageDir = Comm.m_StorageDir;
             ModeChanged = Comm.ModeChanged;
             m_LogTextBox = Comm.m_LogTextBox;
-            d = Comm.d;
+            m_LogData = Comm.m_LogData;
             m_Preferences = Comm.m_Preferences;
             m_SaveLogMode = Comm.m_SaveLogMode;
         }
@@ -413,9 +413,9 @@ namespace Communication
             // marshal it to the UI thread themselves, since this can run on a receive thread.
             if ((m_SaveLogMode & LogMode.TextBox) > 0)
             {
-                if (d != null)
+                if (m_LogData != null)
                 {
-                    d(data);
+                    m_LogData(data);
                 }
             }
         }
@@ -1100,7 +1100,7 @@ namespace Communication
             if (m_Comm.m_CommObject is Serial)
             {
                 m_Comm.m_HostText = string.Format("{0} : {1} Bd/s", port.PortName, port.BaudRate);
-                m_Comm.m_Host = port.PortName.ToString();
+                m_Comm.m_Host = port.PortName;
             }
         }
         
@@ -1141,7 +1141,7 @@ namespace Communication
             if (m_Comm.m_CommObject is Serial)
             {
                 m_Comm.m_HostText = string.Format("{0} : {1} Bd/s", port.PortName, port.BaudRate);
-                m_Comm.m_Host = port.PortName.ToString();
+                m_Comm.m_Host = port.PortName;
             }
             
             Serializer.Serialize(typeof(SerialPref), m_Comm.m_StorageDir + "\\SerialPref.xml", m_SerialPref);
