@@ -13,7 +13,7 @@ namespace SydaLin
         public const string m_RestartString = "";
         public const string m_SaveRestartString = "";
         public const int m_DefaultBaudRate = 115200;
-        public const int m_DefaultDataBitsBits = 8;
+        public const int m_DefaultDataBits = 8;
         public const int m_DefaultStopBits = 1;
         public const int m_DefaultParity = 0;
         public const int m_DefaultFlowControl = 0;

@@ -25,7 +25,7 @@ namespace SydaLin
             {
                 // The echoed command and the data rows come before this terminator, so cutting
                 // here keeps only the payload.
-                int okIndex = result.IndexOf( "\r\nOK\r\n" );
+                int okIndex = result.IndexOf( Device.m_Ok );
                 if ( okIndex > 0 )
                 {
                     return result.Substring( 0, okIndex );
@@ -143,7 +143,7 @@ namespace SydaLin
 
         public CfgMode ReadCfgMode()
         {
-            string result = LoadWholeCfg( "at^sccfg?\r" );
+            string result = LoadWholeCfg( CfgMode.m_ReadString );
             if ( result == null ) return null;
 
             CfgMode res = ParseMode(result);
@@ -156,19 +156,19 @@ namespace SydaLin
             CfgMode mode = new CfgMode();
             if ( string.IsNullOrEmpty( at ) ) return null;
 
-            mode.m_Mode  = GetString( at, "^SCCFG:", "MODE" );
-            mode.m_Gprs_Apn = GetString( at, "^SCCFG:", "GPRS_APN" );
-            mode.m_Gprs_User = GetString( at, "^SCCFG:", "GPRS_USER" );
-            mode.m_Gprs_Pass = GetString( at, "^SCCFG:", "GPRS_PASS" );
-            mode.m_Local_Ip = GetString( at, "^SCCFG:", "LOCAL_IP" );
-            mode.m_Server_Ip = GetString( at, "^SCCFG:", "SERVER_IP" );
-            mode.m_Server_Port = GetNum( at, "^SCCFG:", "SERVER_PORT" );
-            mode.m_Auth_Pass  = GetString( at, "^SCCFG:", "AUTH_PASS" );
-            mode.m_Sim_Pin = GetString( at, "^SCCFG:", "SIM_PIN" );
+            mode.m_Mode  = GetString( at, CfgMode.m_ReadRowString, "MODE" );
+            mode.m_Gprs_Apn = GetString( at, CfgMode.m_ReadRowString, "GPRS_APN" );
+            mode.m_Gprs_User = GetString( at, CfgMode.m_ReadRowString, "GPRS_USER" );
+            mode.m_Gprs_Pass = GetString( at, CfgMode.m_ReadRowString, "GPRS_PASS" );
+            mode.m_Local_Ip = GetString( at, CfgMode.m_ReadRowString, "LOCAL_IP" );
+            mode.m_Server_Ip = GetString( at, CfgMode.m_ReadRowString, "SERVER_IP" );
+            mode.m_Server_Port = GetNum( at, CfgMode.m_ReadRowString, "SERVER_PORT" );
+            mode.m_Auth_Pass  = GetString( at, CfgMode.m_ReadRowString, "AUTH_PASS" );
+            mode.m_Sim_Pin = GetString( at, CfgMode.m_ReadRowString, "SIM_PIN" );
             // A missing or unparsable value counts as disabled; any nonzero number counts as
             // enabled.
-            mode.m_enableEncryption = (GetNum(at, "^SCCFG:", "ENCRYPT") ?? 0) != 0;
-            mode.m_keyHexa = GetString( at, "^SCCFG:", "ENCRYPT_KEY");
+            mode.m_enableEncryption = (GetNum(at, CfgMode.m_ReadRowString, "ENCRYPT") ?? 0) != 0;
+            mode.m_keyHexa = GetString( at, CfgMode.m_ReadRowString, "ENCRYPT_KEY");
 
             return mode;
         }
@@ -178,7 +178,7 @@ namespace SydaLin
         private int? ParseRingCount(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
-            string ringCountStr = GetInnerString( at, "ats0?\r" );
+            string ringCountStr = GetInnerString( at, CfgMode.m_ReadRingCountString );
             if (ringCountStr == null) return null;
             
             ringCountStr = ringCountStr.Trim();
@@ -192,7 +192,7 @@ namespace SydaLin
         }
         public CfgRs232 ReadCfgRs232()
         {
-            string result = LoadWholeCfg( "at^scport1?\r" );
+            string result = LoadWholeCfg( CfgRs232.m_ReadString );
             if ( result == null ) return null;
             
             CfgRs232 res = ParseRs232( result );
@@ -202,14 +202,14 @@ namespace SydaLin
 
             // Lock and startup settings are optional: if either query fails, that field stays
             // unset and the port settings are still returned.
-            result = LoadWholeCfg( "at^sc232lock?\r" );
+            result = LoadWholeCfg( CfgRs232.m_ReadLockString );
                 
             if ( result != null )
             {
                 res.m_LockCommands = ParseLockCommands( result );
             }
 
-            result = LoadWholeCfg( "at^sc232at?\r" );
+            result = LoadWholeCfg( CfgRs232.m_ReadStartupMode );
 
             if ( result != null )
             {
@@ -223,18 +223,18 @@ namespace SydaLin
             CfgRs232 rs232 = new CfgRs232();
             if ( string.IsNullOrEmpty( at ) ) return null;
 
-            rs232.m_BaudRate = GetNum( at, "^SCPORT1:", "BAUDRATE" );
-            rs232.m_Data_Bits = GetNum( at, "^SCPORT1:", "DATA_BITS" );
-            rs232.m_Stop_Bits = GetNum( at, "^SCPORT1:", "STOP_BITS" );
-            rs232.m_Parity = GetNum( at, "^SCPORT1:", "PARITY" );
-            rs232.m_FlowControl = GetNum( at , "^SCPORT1:", "FLOWCONTROL" );
+            rs232.m_BaudRate = GetNum( at, CfgRs232.m_RowString, "BAUDRATE" );
+            rs232.m_Data_Bits = GetNum( at, CfgRs232.m_RowString, "DATA_BITS" );
+            rs232.m_Stop_Bits = GetNum( at, CfgRs232.m_RowString, "STOP_BITS" );
+            rs232.m_Parity = GetNum( at, CfgRs232.m_RowString, "PARITY" );
+            rs232.m_FlowControl = GetNum( at , CfgRs232.m_RowString, "FLOWCONTROL" );
 
             return rs232;
         }
         private int? ParseLockCommands(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
-            string result = GetString(at, "SC232LOCK:" );
+            string result = GetString(at, CfgRs232.m_RowLockString );
             int lockCommands = 0;
             if ( int.TryParse( result, out lockCommands ) )
             {
@@ -245,44 +245,41 @@ namespace SydaLin
         private int? ParseStartupMode(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
-            string result = GetString( at, "SC232AT:" );
-            int lockCommands = 0;
-            if ( int.TryParse( result, out lockCommands ) )
+            string result = GetString( at, CfgRs232.m_RowStartupMode );
+            int startupMode = 0;
+            if ( int.TryParse( result, out startupMode ) )
             {
-                return lockCommands;
+                return startupMode;
             }
             return null;
         }
 
         public CfgRs485 ReadCfgRs485()
         {
-            string result = LoadWholeCfg( "at^scport2?\r" );
+            string result = LoadWholeCfg( CfgRs485.m_ReadString );
             if ( result == null ) return null;
             
-            CfgRs485 res = ParseRs485( result );
-            return res;
+            return ParseRs485( result );
         }
         private CfgRs485 ParseRs485(string at)
         {
             CfgRs485 rs485 = new CfgRs485();
             if ( string.IsNullOrEmpty( at ) ) return null;
 
-            rs485.m_BaudRate = GetNum( at, "^SCPORT2:", "BAUDRATE" );
-            rs485.m_Data_Bits = GetNum( at, "^SCPORT2:", "DATA_BITS" );
-            rs485.m_Stop_Bits = GetNum( at, "^SCPORT2:", "STOP_BITS" );
-            rs485.m_Parity = GetNum( at, "^SCPORT2:", "PARITY" );
-            rs485.m_FlowControl = GetNum( at, "^SCPORT2:", "FLOWCONTROL" );
+            rs485.m_BaudRate = GetNum( at, CfgRs485.m_RowString, "BAUDRATE" );
+            rs485.m_Data_Bits = GetNum( at, CfgRs485.m_RowString, "DATA_BITS" );
+            rs485.m_Stop_Bits = GetNum( at, CfgRs485.m_RowString, "STOP_BITS" );
+            rs485.m_Parity = GetNum( at, CfgRs485.m_RowString, "PARITY" );
+            rs485.m_FlowControl = GetNum( at, CfgRs485.m_RowString, "FLOWCONTROL" );
 
             return rs485;
         }
 
         public CfgError ReadErrors()
         {
-            string result = LoadWholeCfg( "at^scerr?\r" );
+            string result = LoadWholeCfg( CfgError.m_ReadString );
             if ( result == null ) return null;
-            CfgError res = ParseErrors( result );
-
-            return res;
+            return ParseErrors( result );
         }
         private CfgError ParseErrors(string at)
         {
@@ -299,11 +296,9 @@ namespace SydaLin
         
         public CfgNTRIP ReadCfgNTRIP()
         {
-            string result = LoadWholeCfg( "at^scntrip?\r" );
+            string result = LoadWholeCfg( CfgNTRIP.m_ReadString );
             if ( result == null ) return null;
-            CfgNTRIP res = ParseNTRIP( result );
-
-            return res;
+            return ParseNTRIP( result );
         }
         private CfgNTRIP ParseNTRIP(string at)
         {
@@ -312,60 +307,55 @@ namespace SydaLin
 
             // Only an exact value of 1 enables the stream; a missing or unparsable value counts as
             // disabled.
-            ntrip.m_Enabled    = GetNum( at, "^SCNTRIP:", "ENABLED" ) == 1;
-            ntrip.m_ServerIP   = GetString( at, "^SCNTRIP:", "HOST" );
-            ntrip.m_ServerPort = GetNum( at, "^SCNTRIP:", "PORT" );
-            ntrip.m_User       = GetString( at, "^SCNTRIP:", "USER" );
-            ntrip.m_Password   = GetString( at, "^SCNTRIP:", "PWD" ) ;
-            ntrip.m_Mountpoint = GetString( at, "^SCNTRIP:", "MOUNTPOINT" );
+            ntrip.m_Enabled    = GetNum( at, CfgNTRIP.m_ReadRowString, "ENABLED" ) == 1;
+            ntrip.m_ServerIP   = GetString( at, CfgNTRIP.m_ReadRowString, "HOST" );
+            ntrip.m_ServerPort = GetNum( at, CfgNTRIP.m_ReadRowString, "PORT" );
+            ntrip.m_User       = GetString( at, CfgNTRIP.m_ReadRowString, "USER" );
+            ntrip.m_Password   = GetString( at, CfgNTRIP.m_ReadRowString, "PWD" ) ;
+            ntrip.m_Mountpoint = GetString( at, CfgNTRIP.m_ReadRowString, "MOUNTPOINT" );
             return ntrip; 
         }
 
         public string ReadDeviceType()
         {
-            string result = LoadWholeCfg( "ATI\r" );
+            string result = LoadWholeCfg( Device.m_DeviceReadString );
             if ( result == null ) return null;
-            string res = ParseDeviceType( result );
-            return res;
+            return ParseDeviceType( result );
         }
         private string ParseDeviceType(string at)
         {
             if ( ! string.IsNullOrEmpty( at ) )
             {
-                return GetInnerString( at, "ATI\r" );
+                return GetInnerString( at, Device.m_DeviceReadString );
             }
             return null;
         }
         public string ReadLocalIp()
         {
-            string result = LoadWholeCfg( "at^sccfg?\r" );
+            string result = LoadWholeCfg( CfgMode.m_ReadString );
             if ( result == null ) return null;
-            string res = ParseLocalIp( result );
-
-            return res;
+            return ParseLocalIp( result );
         }
         private string ParseLocalIp(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
-            return GetString( at, "^SCCFG:", "LOCAL_IP" );
+            return GetString( at, CfgMode.m_ReadRowString, "LOCAL_IP" );
         }
 
         public string ReadSignalLevel()
         {
-            string result = LoadWholeCfg( "AT^SIG?\r" );
+            string result = LoadWholeCfg( CfgMain.m_SignalLevelReadString );
             if ( result == null ) return null;
-            string res = ParseSignalLevel( result );
-
-            return res;
+            return ParseSignalLevel( result );
         }
         private string ParseSignalLevel(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
             // A prefix at index 0 also gives null, because the reply is expected to start with the
             // echoed command.
-            if ( at.IndexOf("^SIG:") > 0 )
+            if ( at.IndexOf(CfgMain.m_SignalLevelRowString) > 0 )
             {
-                return GetString( at, "^SIG:" );
+                return GetString( at, CfgMain.m_SignalLevelRowString );
             }
             else
             {
@@ -375,17 +365,16 @@ namespace SydaLin
 
         public string ReadOperator()
         {
-            string result = LoadWholeCfg( "at^scop?\r" );
+            string result = LoadWholeCfg( CfgMain.m_OperatorReadString );
             if ( result == null ) return null;
-            string res = ParseOperator( result );
-            return res;
+            return ParseOperator( result );
         }
         private string ParseOperator(string at)
         {
             if ( string.IsNullOrEmpty( at ) ) return null;
-            if ( at.IndexOf("^SCOP:") > 0 )
+            if ( at.IndexOf(CfgMain.m_OperatorRowString) > 0 )
             {
-                return GetString( at, "^SCOP:" );
+                return GetString( at, CfgMain.m_OperatorRowString );
             }
             else
             {
@@ -393,69 +382,65 @@ namespace SydaLin
             }
         }
 
-        public string ReadFirwmare()
+        public string ReadFirmware()
         {
-            string result = LoadWholeCfg( "ATI3\r" );
+            string result = LoadWholeCfg( CfgMain.m_FirmwareVerReadString );
             if ( result == null ) return null;
-            string res = ParseFirmwareVer( result );
-            return res;
+            return ParseFirmwareVer( result );
         }
         private string ParseFirmwareVer(string at)
         {
             if ( !string.IsNullOrEmpty( at ) )
             {
-                return GetInnerString( at, "ATI3\r" );
+                return GetInnerString( at, CfgMain.m_FirmwareVerReadString );
             }
             return null;
         }
 
         public string ReadSerialNum()
         {
-            string result = LoadWholeCfg( "ATI4\r" );
+            string result = LoadWholeCfg( CfgMain.m_SerialNumReadString );
             if ( result == null ) return null;
-            string res = ParseSerialNum( result );
-            return res;
+            return ParseSerialNum( result );
         }
 
         private string ParseSerialNum(string at)
         {
             if ( !string.IsNullOrEmpty( at ) )
             {
-                return GetInnerString( at, "ATI4\r" );
+                return GetInnerString( at, CfgMain.m_SerialNumReadString );
             }
             return null;
         }
 
         public string ReadGsmModuleSpec()
         {
-            string result = LoadWholeCfg( "at^scms?\r" );
+            string result = LoadWholeCfg( CfgMain.m_GsmModuleSpecReadString );
             if ( result == null ) return null;
-            string res = ParseGsmModuleSpec( result );
-            return res;
+            return ParseGsmModuleSpec( result );
         }
 
         private string ParseGsmModuleSpec(string at)
         {
             if ( !string.IsNullOrEmpty( at ) )
             {
-                return GetInnerString( at, "at^scms?\r" );
+                return GetInnerString( at, CfgMain.m_GsmModuleSpecReadString );
             }
             return null;
         }
 
         public string ReadICCID()
         {
-            string result = LoadWholeCfg( "at^iccid?\r" );
+            string result = LoadWholeCfg( CfgMain.m_ICCIDReadString );
             if ( result == null ) return null;
-            string res = ParseICCID( result );
-            return res;
+            return ParseICCID( result );
         }
 
         private string ParseICCID(string at)
         {
             if ( !string.IsNullOrEmpty( at ) )
             {
-                return GetString( at, "^ICCID:" );
+                return GetString( at, CfgMain.m_ICCIDRowString );
             }
             return null;
         }

@@ -58,7 +58,7 @@ namespace SydaLin
 		/// <returns></returns>
 		public static string CmdGetTime()
 		{
-			return "at^scclk?";
+			return atCommand + "?";
 		}
 
 		/// <summary>

@@ -62,23 +62,23 @@ namespace SydaLin
         public static string CmdAdd(string code)
         {
             // Code is placed between quotes as given. It is not escaped.
-            return "at^scudf=\"add\",\"" + code + "\"";
+            return atCommand + "=\"add\",\"" + code + "\"";
         }
 
         public static string CmdGet()
         {
-            return "at^scudf?";
+            return atCommand + "?";
         }
 
         public static string CmdClear()
         {
-            return "at^scudf=\"clear\""; 
+            return atCommand + "=\"clear\""; 
         }
 
         public static string CmdRemove(string id)
         {
             // Id is appended without quotes.
-            return "at^scudf=\"remove\"," + id;
+            return atCommand + "=\"remove\"," + id;
         }
 
         /// <summary>

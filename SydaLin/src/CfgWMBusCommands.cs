@@ -22,7 +22,7 @@ namespace SydaLin
         public static string CmdGetDevices()
         {
             // The query form carries no "=", unlike the setters below.
-            return "at^scwmbus?";
+            return atCommand + "?";
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace SydaLin
             //Specifically for US devices, we need to add version and device value, as follows:
             //AT^SCWMBUS="dev_add","LSE",59721090,0,"4c",1
 
-            return "at^scwmbus=" + quote("dev_add") + "," + quote(code) + "," + serialNumber + (string.IsNullOrEmpty(timeout)?",0": ","+timeout) + 
+            return atCommand + "=" + quote("dev_add") + "," + quote(code) + "," + serialNumber + (string.IsNullOrEmpty(timeout)?",0": ","+timeout) + 
                 (string.IsNullOrEmpty(version) ? "" : "," + quote(version) + "," + device);
         }
 
@@ -71,7 +71,7 @@ namespace SydaLin
             //EXAMPLE
             //AT^SCWMBUS="dev_remove",0
 
-            return "at^scwmbus=" + quote("dev_remove") + "," + id;
+            return atCommand + "=" + quote("dev_remove") + "," + id;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace SydaLin
             //telnet port:  AT^SCWMBUS="dev_clear"
             //hayes menu:  wmbus config - clear devices
 
-            return "at^scwmbus=" + quote("dev_clear");
+            return atCommand + "=" + quote("dev_clear");
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace SydaLin
             //HINT: In case there is no more message data #13 is returned:
             //^SCWMBUS: 13, "no message"
 
-            return "at^scwmbus=" + quote("get_oldest");
+            return atCommand + "=" + quote("get_oldest");
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace SydaLin
             //AT^SCWMBUS="del_oldest"
             //^SCWMBUS: 16
 
-            return "at^scwmbus=" + quote("del_oldest");
+            return atCommand + "=" + quote("del_oldest");
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace SydaLin
         public static string CmdDeleteAllMessages()
         {
             // Unlike get_oldest and del_oldest, this clears the whole message store.
-            return "at^scwmbus=" + quote("del_all");
+            return atCommand + "=" + quote("del_all");
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace SydaLin
             //1     0x01   T1 / T2
             //2     0x02   RS232 encrypted communication
 
-            return "at^scwmbus=" + quote("mode") + "," + mode;
+            return atCommand + "=" + quote("mode") + "," + mode;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace SydaLin
             //Enabling decryption
             //AT^SCWMBUS="decrypt",1
 
-            return "at^scwmbus=" + quote("decrypt") + "," + (decrypt ? "1" : "0");
+            return atCommand + "=" + quote("decrypt") + "," + (decrypt ? "1" : "0");
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace SydaLin
             //telnet port:  AT^SCWMBUS="key_add",2,0102030405060708090A0B0C0D0E0F11
             //hayes menu:  wmbus config - change key
 
-            return "at^scwmbus=" + quote("key_add") + "," + id + "," + key;
+            return atCommand + "=" + quote("key_add") + "," + id + "," + key;
         }
 
         #endregion Static functions

@@ -166,33 +166,33 @@ namespace SydaLin
         public bool WriteCfgMode(CfgMode cfg, bool restart)
         {
             int errors = 0;
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "GPRS_APN", cfg.m_Gprs_Apn));
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "GPRS_PASS", cfg.m_Gprs_Pass));
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "GPRS_USER", cfg.m_Gprs_User));
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "LOCAL_IP", cfg.m_Local_Ip));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "GPRS_APN", cfg.m_Gprs_Apn));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "GPRS_PASS", cfg.m_Gprs_Pass));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "GPRS_USER", cfg.m_Gprs_User));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "LOCAL_IP", cfg.m_Local_Ip));
             // The server address and port are sent only in TCPCLIENT mode.
-            if (cfg.m_Mode == "TCPCLIENT")
+            if (cfg.m_Mode == CfgMode.m_ParamModeTcpclient)
             {
-                errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "SERVER_IP", cfg.m_Server_Ip));
-                errors += m_SellezoDevice.Cmd(SetNum("at^sccfg", "SERVER_PORT", cfg.m_Server_Port));
+                errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "SERVER_IP", cfg.m_Server_Ip));
+                errors += m_SellezoDevice.Cmd(SetNum(CfgMode.m_WriteRowString, "SERVER_PORT", cfg.m_Server_Port));
             }
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "SIM_PIN", cfg.m_Sim_Pin));
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "AUTH_PASS", cfg.m_Auth_Pass));
-            errors += m_SellezoDevice.Cmd(SetString("at^sccfg", "MODE", cfg.m_Mode));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "SIM_PIN", cfg.m_Sim_Pin));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "AUTH_PASS", cfg.m_Auth_Pass));
+            errors += m_SellezoDevice.Cmd(SetString(CfgMode.m_WriteRowString, "MODE", cfg.m_Mode));
             if (cfg.m_RingCount.HasValue)
-                errors += m_SellezoDevice.Cmd(String.Format("ats0={0}\r", cfg.m_RingCount));
+                errors += m_SellezoDevice.Cmd(String.Format(CfgMode.m_WriteRingCountString, cfg.m_RingCount));
             // Encryption is left out when the configuration carries none (off and no key).
             if (cfg.m_enableEncryption || cfg.m_keyHexa != null)
-                errors += m_SellezoDevice.Cmd(SetNum("at^sccfg", "ENCRYPT", (cfg.m_enableEncryption ? 1 : 0)));
+                errors += m_SellezoDevice.Cmd(SetNum(CfgMode.m_WriteRowString, "ENCRYPT", (cfg.m_enableEncryption ? 1 : 0)));
 
             //write the encryption key
             if (cfg.m_enableEncryption && !string.IsNullOrEmpty(cfg.m_keyHexa))
             {
-                errors += m_SellezoDevice.Cmd(SetStringNoQuotes("at^sccfg", "ENCRYPT_KEY", cfg.m_keyHexa));
+                errors += m_SellezoDevice.Cmd(SetStringNoQuotes(CfgMode.m_WriteRowString, "ENCRYPT_KEY", cfg.m_keyHexa));
             }
 
             //and restart/save again, to make the settings work
-            errors += m_SellezoDevice.Cmd(restart ? "at^sccfg=\"srestart\"\r" : "at^sccfg=\"save\"\r\r");
+            errors += m_SellezoDevice.Cmd(restart ? CfgMode.m_SaveRestartString : CfgMode.m_SaveString + "\r");
 
             return true;
         }
@@ -218,7 +218,7 @@ namespace SydaLin
         public bool WriteCfgRs232(CfgRs232 cfg, bool restart, out Action onCommClose)
         {
             int errors;
-            Action onCommClose2 = null;
+            onCommClose = null;
 
             errors = WritePortCfg(cfg, CfgRs232.m_WriteRowString, restart);
             if (cfg.m_LockCommands != null)
@@ -240,14 +240,12 @@ namespace SydaLin
             {
                 // The baud-rate change is applied only when the caller runs onCommClose after
                 // closing the port. Switching earlier would break the current link.
-                if (onCommClose2 == null)
-                    onCommClose2 = () => {
-                        Communication.SerialSettings.m_Serial.m_SerialPref.m_BaudRate = (int)cfg.m_BaudRate;
-                        Communication.SerialSettings.m_Serial.SaveSettings();
-                    };
+                onCommClose = () => {
+                    Communication.SerialSettings.m_Serial.m_SerialPref.m_BaudRate = (int)cfg.m_BaudRate;
+                    Communication.SerialSettings.m_Serial.SaveSettings();
+                };
             }
             
-            onCommClose = onCommClose2;
             return true;
         }
 
@@ -266,27 +264,27 @@ namespace SydaLin
         public bool ClearErrors()
         {
             //at^scerrclear
-            m_SellezoDevice.Cmd("at^scerrclear\r");
+            m_SellezoDevice.Cmd(CfgError.m_ClearString);
             return true;
         }
 
 		public bool WriteCfgNTRIP(CfgNTRIP cfg, bool restart)
 		{
-			int errors = m_SellezoDevice.Cmd(SetNum("at^scntrip", "ENABLED", (cfg.m_Enabled == true) ? 1 : 0));
-			errors += m_SellezoDevice.Cmd(SetString("at^scntrip", "HOST", cfg.m_ServerIP));
-			errors += m_SellezoDevice.Cmd(SetNum("at^scntrip", "PORT", cfg.m_ServerPort));
-			errors += m_SellezoDevice.Cmd(SetString("at^scntrip", "USER", cfg.m_User));
-			errors += m_SellezoDevice.Cmd(SetString("at^scntrip", "PWD", cfg.m_Password));
-			errors += m_SellezoDevice.Cmd(SetString("at^scntrip", "MOUNTPOINT", cfg.m_Mountpoint));
-			errors += m_SellezoDevice.Cmd(restart ? "at^scntrip=\"srestart\"\r" : "at^scntrip=\"save\"\r\r");
+			int errors = m_SellezoDevice.Cmd(SetNum(CfgNTRIP.m_WriteRowString, "ENABLED", (cfg.m_Enabled == true) ? 1 : 0));
+			errors += m_SellezoDevice.Cmd(SetString(CfgNTRIP.m_WriteRowString, "HOST", cfg.m_ServerIP));
+			errors += m_SellezoDevice.Cmd(SetNum(CfgNTRIP.m_WriteRowString, "PORT", cfg.m_ServerPort));
+			errors += m_SellezoDevice.Cmd(SetString(CfgNTRIP.m_WriteRowString, "USER", cfg.m_User));
+			errors += m_SellezoDevice.Cmd(SetString(CfgNTRIP.m_WriteRowString, "PWD", cfg.m_Password));
+			errors += m_SellezoDevice.Cmd(SetString(CfgNTRIP.m_WriteRowString, "MOUNTPOINT", cfg.m_Mountpoint));
+			errors += m_SellezoDevice.Cmd(restart ? CfgNTRIP.m_SaveRestartString : CfgNTRIP.m_SaveString + "\r");
 			return true;
 		}
 
 
         // Firmware upgrade response parsing
-        private bool logError(CfgFwDownloadControl fwDownloadControl, string languageCode)
+        private bool logError(CfgFwDownloadControl fwDownloadControl, string textKey)
         {
-            fwDownloadControl.SetLogText(National.GetText(languageCode) + "\r\n");
+            fwDownloadControl.SetLogText(National.GetText(textKey) + "\r\n");
             return false;
         }
         private bool parseFirmwareResponse(CfgFwDownloadControl fwDownloadControl, ref string response, out upgAtRespCode respCode, out object respValue)

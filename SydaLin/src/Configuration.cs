@@ -99,7 +99,7 @@ namespace SydaLin
                     // increase index:
                     i++;
                     // give feedback
-                    if (giveFeedback != null) giveFeedback((float)i / (float)cmdsCount);
+                    if (giveFeedback != null) giveFeedback((float)i / cmdsCount);
                 }
             return errorsCount == 0;
         }

@@ -393,7 +393,7 @@ namespace SydaLinProgram
             lbDeviceType.Text = reader.ReadDeviceType();
             lbSignalLevel.Text = reader.ReadSignalLevel();
             lbOperator.Text = reader.ReadOperator();
-            lbFirmware.Text = reader.ReadFirwmare();
+            lbFirmware.Text = reader.ReadFirmware();
             edLocalIp.Text = reader.ReadLocalIp();
             lbSerialNum.Text = reader.ReadSerialNum();
             lbIccid.Text = reader.ReadICCID();

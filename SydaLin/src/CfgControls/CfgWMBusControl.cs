@@ -28,7 +28,7 @@ namespace SydaLin.CfgControls
         private Button buttonAdd;
         private Button buttonGetMsg;
         private Button buttonDeleteMsg;
-        private TextBox richTextBoxMessage;
+        private TextBox textBoxMessage;
         private GroupBox groupBoxAdd;
         private GroupBox groupBoxMessage;
         private GroupBox groupBoxDevices;
@@ -77,7 +77,7 @@ namespace SydaLin.CfgControls
             this.buttonAdd = new System.Windows.Forms.Button();
             this.buttonGetMsg = new System.Windows.Forms.Button();
             this.buttonDeleteMsg = new System.Windows.Forms.Button();
-            this.richTextBoxMessage = new System.Windows.Forms.TextBox();
+            this.textBoxMessage = new System.Windows.Forms.TextBox();
             this.groupBoxAdd = new System.Windows.Forms.GroupBox();
             this.labelDevice = new System.Windows.Forms.Label();
             this.labelVersion = new System.Windows.Forms.Label();
@@ -240,16 +240,16 @@ namespace SydaLin.CfgControls
             this.buttonDeleteMsg.UseVisualStyleBackColor = true;
             this.buttonDeleteMsg.Click += new System.EventHandler(this.buttonDeleteMsg_Click);
             // 
-            // richTextBoxMessage
+            // textBoxMessage
             // 
-            this.richTextBoxMessage.BackColor = System.Drawing.SystemColors.Control;
-            this.richTextBoxMessage.Location = new System.Drawing.Point(9, 49);
-            this.richTextBoxMessage.Multiline = true;
-            this.richTextBoxMessage.Name = "richTextBoxMessage";
-            this.richTextBoxMessage.ReadOnly = true;
-            this.richTextBoxMessage.Size = new System.Drawing.Size(431, 76);
-            this.richTextBoxMessage.TabIndex = 18;
-            this.richTextBoxMessage.DoubleClick += new System.EventHandler(this.richTextBoxMessage_DoubleClick);
+            this.textBoxMessage.BackColor = System.Drawing.SystemColors.Control;
+            this.textBoxMessage.Location = new System.Drawing.Point(9, 49);
+            this.textBoxMessage.Multiline = true;
+            this.textBoxMessage.Name = "textBoxMessage";
+            this.textBoxMessage.ReadOnly = true;
+            this.textBoxMessage.Size = new System.Drawing.Size(431, 76);
+            this.textBoxMessage.TabIndex = 18;
+            this.textBoxMessage.DoubleClick += new System.EventHandler(this.textBoxMessage_DoubleClick);
             // 
             // groupBoxAdd
             // 
@@ -313,7 +313,7 @@ namespace SydaLin.CfgControls
             this.groupBoxMessage.Controls.Add(this.tableLayoutPanel1);
             this.groupBoxMessage.Controls.Add(this.buttonGetMsg);
             this.groupBoxMessage.Controls.Add(this.buttonDeleteMsg);
-            this.groupBoxMessage.Controls.Add(this.richTextBoxMessage);
+            this.groupBoxMessage.Controls.Add(this.textBoxMessage);
             this.groupBoxMessage.Location = new System.Drawing.Point(3, 285);
             this.groupBoxMessage.Name = "groupBoxMessage";
             this.groupBoxMessage.Size = new System.Drawing.Size(446, 168);
@@ -813,7 +813,7 @@ namespace SydaLin.CfgControls
             string getDevicesReply;
             string message = GetOldestMessage(out getDevicesReply);
 
-            richTextBoxMessage.Text = (!String.IsNullOrEmpty(message)) ? message : "ERROR: failed to read message.";
+            textBoxMessage.Text = (!String.IsNullOrEmpty(message)) ? message : "ERROR: failed to read message.";
             UpdateMessageCount(getDevicesReply);
         }
 
@@ -822,7 +822,7 @@ namespace SydaLin.CfgControls
             string getDevicesReply;
             if (DeleteOldestMessage(out getDevicesReply))
             {
-                richTextBoxMessage.Text = "";
+                textBoxMessage.Text = "";
             }
             else
             {
@@ -941,7 +941,7 @@ namespace SydaLin.CfgControls
             checkBoxTimeout.Checked = true;
         }
 
-        private void richTextBoxMessage_DoubleClick(object sender, EventArgs e)
+        private void textBoxMessage_DoubleClick(object sender, EventArgs e)
         {
             ((TextBox) sender).SelectAll();
         }
@@ -973,7 +973,7 @@ namespace SydaLin.CfgControls
                 if (CfgCommands.IsOk(atReply[0]))
                 {
                     UpdateMessageCount(atReply[1]);
-                    richTextBoxMessage.Clear();
+                    textBoxMessage.Clear();
                 }
                 else
                 {
@@ -1150,9 +1150,7 @@ namespace SydaLin.CfgControls
             }
 
             DecryptionKeyDialog keyDialog = new DecryptionKeyDialog();
-            DialogResult result = keyDialog.ShowDialog();
-
-            if (result == DialogResult.OK)
+            if (keyDialog.ShowDialog() == DialogResult.OK)
             {
                 string[] atReply = ExecuteAtCommand(CfgWMBusCommands.CmdAddDecryptionKey(
                     device.Id, keyDialog.DecryptionKey));

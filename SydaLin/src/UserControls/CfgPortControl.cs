@@ -32,7 +32,7 @@ namespace SydaLin.UserControls
             comboBoxFlowControl.Items.Add(new CfgComboObjectItem("COMM_CFG_SERIAL_FLOWCONTROL_REQTOSEND", (int)System.IO.Ports.Handshake.RequestToSend));
 
             Select(comboBoxBaudRate, CfgPort.m_DefaultBaudRate);
-            Select(comboBoxDataBits, CfgPort.m_DefaultDataBitsBits);
+            Select(comboBoxDataBits, CfgPort.m_DefaultDataBits);
             Select(comboBoxStopBits, CfgPort.m_DefaultStopBits);
             Select(comboBoxParity, CfgPort.m_DefaultParity);
             Select(comboBoxFlowControl, CfgPort.m_DefaultFlowControl);
