@@ -31,7 +31,7 @@ namespace SydaLinProgram
         private ToolStripMenuItem ms_Communication;
         private ToolStripMenuItem closeToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
-        private ToolStripMenuItem languaToolStripMenuItem;
+        private ToolStripMenuItem languageToolStripMenuItem;
         private ToolStripMenuItem connectToolStripMenuItem;
         private ToolStrip toolStrip1;
         private ToolStripSeparator toolStripMenuItem1;
@@ -145,7 +145,7 @@ namespace SydaLinProgram
         void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resourceC = new System.ComponentModel.ComponentResourceManager(typeof(Main));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.connectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -156,7 +156,7 @@ namespace SydaLinProgram
             this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ms_Communication = new System.Windows.Forms.ToolStripMenuItem();
-            this.languaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.languageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.engToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.czToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -339,7 +339,7 @@ namespace SydaLinProgram
             // 
             this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ms_Communication,
-            this.languaToolStripMenuItem});
+            this.languageToolStripMenuItem});
             this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
             this.settingsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
             this.settingsToolStripMenuItem.Tag = "MAIN_MENU_OPTIONS";
@@ -354,15 +354,15 @@ namespace SydaLinProgram
             this.ms_Communication.Text = "Communication settings ...";
             this.ms_Communication.Click += new System.EventHandler(this.ms_Communication_Click);
             // 
-            // languaToolStripMenuItem
+            // languageToolStripMenuItem
             // 
-            this.languaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.languageToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.engToolStripMenuItem,
             this.czToolStripMenuItem});
-            this.languaToolStripMenuItem.Name = "languaToolStripMenuItem";
-            this.languaToolStripMenuItem.Size = new System.Drawing.Size(217, 22);
-            this.languaToolStripMenuItem.Tag = "MAIN_MENU_LANGS";
-            this.languaToolStripMenuItem.Text = "Language";
+            this.languageToolStripMenuItem.Name = "languageToolStripMenuItem";
+            this.languageToolStripMenuItem.Size = new System.Drawing.Size(217, 22);
+            this.languageToolStripMenuItem.Tag = "MAIN_MENU_LANGS";
+            this.languageToolStripMenuItem.Text = "Language";
             // 
             // engToolStripMenuItem
             // 
@@ -700,7 +700,7 @@ namespace SydaLinProgram
             this.textBoxCommand.Size = new System.Drawing.Size(803, 20);
             this.textBoxCommand.TabIndex = 0;
             this.textBoxCommand.TextChanged += new System.EventHandler(this.textBoxCommand_TextChanged);
-            this.textBoxCommand.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
+            this.textBoxCommand.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxCommand_KeyDown);
             // 
             // buttonSend
             // 
@@ -1270,7 +1270,7 @@ namespace SydaLinProgram
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
-            this.Icon = ((System.Drawing.Icon)(resourceC.GetObject("$this.Icon")));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menuStrip1;
             this.MinimumSize = new System.Drawing.Size(850, 816);
             this.Name = "Main";

@@ -466,7 +466,7 @@ namespace SydaLinProgram
             String response = writer.Write(CfgCommands.CmdGetDeviceType());
             // Captures from the first recognised device name, matched case-insensitively, up to
             // the next carriage return. If nothing matches, the group value is empty and the type
-            // becomes OTHER.
+            // becomes UNKNOWN.
             String pattern = @"(?<device>(SmartCOM|iQloud)[^\r]*)";
             Regex regex = new Regex(pattern, RegexOptions.IgnoreCase);
             Match match = regex.Match(response);
@@ -474,21 +474,21 @@ namespace SydaLinProgram
             string deviceString = match.Groups["device"].Value;
 
             // The switch compares exactly and with case. Different capitalisation or extra text
-            // after the name also ends in OTHER.
+            // after the name also ends in UNKNOWN.
             switch (deviceString)
             {
-                case "SmartCOM":
+                case Device.m_DeviceStringOld:
                     m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM;
                     break;
-                case "SmartCOM PRO":
+                case Device.m_DeviceStringPro:
                     m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO;
                     break;
-                case "iQloud":
-                case "SmartCOM ETH":
-                case "SmartCOM PRO ETH":
+                case Device.m_DeviceStringIQ:
+                case Device.m_DeviceStringEth:
+                case Device.m_DeviceStringProEth:
                     m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH;
                     break;
-                case "SmartCOM PRO VENDING":
+                case Device.m_DeviceStringProVending:
                     m_deviceType = SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_VENDING;
                     break;
                 default:
@@ -529,7 +529,7 @@ namespace SydaLinProgram
         {
             bool isPro = m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO || m_deviceType == SydaLin.ModelBase.DeviceTypeEnum.SMARTCOM_PRO_ETH;
             // An unsupported device reads its tab captions from the text key plus "_PRO".
-            // PRO_VENDING, like OTHER, counts as non-PRO here.
+            // PRO_VENDING, like UNKNOWN, counts as non-PRO here.
             String indicator = isPro ? "" : "_PRO";
 
             tabPageRTC.Enabled = isPro;
@@ -559,8 +559,8 @@ namespace SydaLinProgram
         {
             // Encryption needs firmware 1.9 or newer. For example 1.8 and 0.12 are unsupported,
             // while 1.9 and 2.0 are supported.
-            bool encriptionNotSupported = firmware.major < 1 || (firmware.major == 1 && firmware.minor < 9);
-            cfgModeControl1.SetIsEncryptionSupported(!encriptionNotSupported);
+            bool encryptionNotSupported = firmware.major < 1 || (firmware.major == 1 && firmware.minor < 9);
+            cfgModeControl1.SetIsEncryptionSupported(!encryptionNotSupported);
         }
         #region VIEW MENU
 
@@ -570,22 +570,22 @@ namespace SydaLinProgram
             TabPage tab = (TabPage)item.Tag;
             if (item.Checked)
             {
-                int tmp = 0;
+                int insertIndex = 0;
                 // Put the page back in front of the first visible page whose TabIndex is larger,
                 // which restores the original order. For example, with pages 0, 1, 2 and 4
-                // visible, showing page 3 inserts it at position 3. Setting tmp to -1 marks that
-                // the insert happened; otherwise the page is appended at the end.
+                // visible, showing page 3 inserts it at position 3. Setting insertIndex to -1 marks
+                // that the insert happened; otherwise the page is appended at the end.
                 foreach (TabPage tb in tabControl1.TabPages)
                 {
                     if (tb.TabIndex > tab.TabIndex)
                     {
-                        tabControl1.TabPages.Insert(tmp, tab);
-                        tmp = -1;
+                        tabControl1.TabPages.Insert(insertIndex, tab);
+                        insertIndex = -1;
                         break;
                     }
-                    tmp++;
+                    insertIndex++;
                 }
-                if (tmp != -1)
+                if (insertIndex != -1)
                     tabControl1.TabPages.Add(tab);
             }
             else
@@ -626,7 +626,7 @@ namespace SydaLinProgram
             // because of labels "(PRO)"
             UpdateGUI_PRO();
 
-            int tmp = 0;
+            int pageIndex = 0;
             viewToolStripMenuItem.DropDownItems.Clear();
             // The menu is rebuilt from the tabPages snapshot, not from the tab control, so hidden
             // pages still get an unchecked entry.
@@ -639,12 +639,12 @@ namespace SydaLinProgram
                 item.Checked = tabControl1.TabPages.Contains(tabPage);
                 // The first page cannot be hidden. UpdateGUI_PRO falls back to index 0 whenever a
                 // locked tab is selected.
-                item.Enabled = tmp != 0;    // cannot hide first tab in cfgMode
+                item.Enabled = pageIndex != 0;    // cannot hide first tab in cfgMode
                 // TabIndex is overwritten with the page's position in the original tabPages list.
                 // ViewItem_Click uses it as the ordering key, so it must stay unique and
                 // increasing.
-                tabPage.TabIndex = tmp;
-                tmp++;
+                tabPage.TabIndex = pageIndex;
+                pageIndex++;
 
                 item.Click += new EventHandler(ViewItem_Click);
                 viewToolStripMenuItem.DropDownItems.Add(item);
@@ -826,8 +826,7 @@ namespace SydaLinProgram
                     case DeviceState.WrongPassword:
                         SydaLin.CfgControls.PasswordDialog.Argument arg = new SydaLin.CfgControls.PasswordDialog.Argument();
                         SydaLin.CfgControls.PasswordDialog password_dialog = new SydaLin.CfgControls.PasswordDialog(arg);
-                        DialogResult dialog_res = password_dialog.ShowDialog();
-                        if (dialog_res != DialogResult.OK)
+                        if (password_dialog.ShowDialog() != DialogResult.OK)
                             return false;
                         m_Preferences.m_Password = CommonUtils.Security.Encrypt(arg.m_password);
                         password = arg.m_password;
@@ -908,11 +907,11 @@ namespace SydaLinProgram
         {
             OpenAndCloseComm((dev) =>
             {
-                CfgRs485 cfg_mode = cfg as CfgRs485;
-                if (cfg_mode != null)
+                CfgRs485 cfg_rs485 = cfg as CfgRs485;
+                if (cfg_rs485 != null)
                 {
                     CfgWriter writer = new CfgWriter(dev);
-                    writer.WriteCfgRs485(cfg_mode, restart);
+                    writer.WriteCfgRs485(cfg_rs485, restart);
                 }
             });
         }
@@ -1000,7 +999,7 @@ namespace SydaLinProgram
             });
         }
 
-        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        private void textBoxCommand_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -1032,19 +1031,19 @@ namespace SydaLinProgram
             }
 
             // detect old firmware file
-            bool oldVersion = true;
+            bool recentVersion = true;
             // Header byte 4 is the major version and byte 5 the minor. A file below 1.4 needs a
             // Yes/No confirmation before upload. For example 1.3.x.x.x and 0.9.x.x.x prompt, while
             // 1.4.0.0.0 and 2.0.0.0.0 pass without a question.
             if (fwData[4] < 1)       // major
             {
-                oldVersion = false;
+                recentVersion = false;
             }
             else if (fwData[4] == 1 && fwData[5] < 4)  // major and minor
             {
-                oldVersion = false;
+                recentVersion = false;
             }
-            if (!oldVersion)
+            if (!recentVersion)
             {
                 String firmwareVersion = fwData[4].ToString() + "." + fwData[5].ToString() + "." +
                     fwData[6].ToString() + "." + fwData[7].ToString() + "." + fwData[8].ToString();
@@ -1134,8 +1133,7 @@ namespace SydaLinProgram
         {
             if (buttonType == CfgFwDownloadControl.ButtonType.BROWSE)
             {
-                DialogResult result = openFileDialog1.ShowDialog();
-                if (result == DialogResult.OK) // Test result.
+                if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     CfgFwDownload data = cfgFwDownloadControl1.GetCfg() as CfgFwDownload;
                     data.m_FirmwarePath = openFileDialog1.FileName;
@@ -1367,7 +1365,6 @@ namespace SydaLinProgram
                 {
                     // dirty hack! Connected over telnet. Cannot rewrite settings and at commands
                     // in one time. Force to reboot between
-                    OnComOpenedDelegate openDel = null;
                     Configuration cfg = new Configuration();
                     waitDialog.SetText(message + "1/2");
                     if (!cfg.ReadFromFile(fileName))
@@ -1393,34 +1390,30 @@ namespace SydaLinProgram
                         Thread.Sleep(5000); 
                         waitDialog.UpdateProgressBar(0);
                         waitDialog.SetText(message + "2/2");
-                        if (openDel == null)
+                        OpenAndCloseComm((dev) =>
                         {
-                            openDel = new OnComOpenedDelegate((dev) =>
-                            {
-                                CfgWriter writer = new CfgWriter(dev);
-                                GetDeviceType(writer);
-                                // Each section write is separated by a 200 ms pause. Progress
-                                // moves through 25, 50, 75 and 100.
-                                Thread.Sleep(200);
-                                writer.WriteCfgMode(cfg.DataModel.CompatibilityModel.CfgMode, false);
-                                Action onCommClose = null;
-                                waitDialog.UpdateProgressBar(25);
-                                Thread.Sleep(200);
-                                writer.WriteCfgRs232(cfg.DataModel.CompatibilityModel.CfgRs232, false, out onCommClose);
-                                waitDialog.UpdateProgressBar(50);
-                                Thread.Sleep(200);
-                                writer.WriteCfgRs485(cfg.DataModel.CompatibilityModel.CfgRs485, false);
-                                waitDialog.UpdateProgressBar(75);
-                                Thread.Sleep(200);
-                                writer.WriteCfgNTRIP(cfg.DataModel.CompatibilityModel.CfgNTRIP, false);
-                                Thread.Sleep(200);
-                                waitDialog.UpdateProgressBar(100);
-                                // The configuration is read back inside the same session instead
-                                // of opening a third connection.
-                                LoadConfigurationWithoutOpening(dev);
-                            });
-                        }
-                        OpenAndCloseComm(openDel);
+                            CfgWriter writer = new CfgWriter(dev);
+                            GetDeviceType(writer);
+                            // Each section write is separated by a 200 ms pause. Progress
+                            // moves through 25, 50, 75 and 100.
+                            Thread.Sleep(200);
+                            writer.WriteCfgMode(cfg.DataModel.CompatibilityModel.CfgMode, false);
+                            Action onCommClose = null;
+                            waitDialog.UpdateProgressBar(25);
+                            Thread.Sleep(200);
+                            writer.WriteCfgRs232(cfg.DataModel.CompatibilityModel.CfgRs232, false, out onCommClose);
+                            waitDialog.UpdateProgressBar(50);
+                            Thread.Sleep(200);
+                            writer.WriteCfgRs485(cfg.DataModel.CompatibilityModel.CfgRs485, false);
+                            waitDialog.UpdateProgressBar(75);
+                            Thread.Sleep(200);
+                            writer.WriteCfgNTRIP(cfg.DataModel.CompatibilityModel.CfgNTRIP, false);
+                            Thread.Sleep(200);
+                            waitDialog.UpdateProgressBar(100);
+                            // The configuration is read back inside the same session instead
+                            // of opening a third connection.
+                            LoadConfigurationWithoutOpening(dev);
+                        });
                     }
                 }
                 // The wait dialog is closed on every normal path, including the early returns on
