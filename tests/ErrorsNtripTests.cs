@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 7 and 8: the Errors and NTRIP tabs.
+    // The Errors and NTRIP tabs.
     public class ErrorsNtripTests
     {
         const string Table = "SOURCETABLE 200 OK\r\nCAS;caster.example;2101;X;Y;0;CZE;50;14;0.0.0.0;0;http://x\r\n"

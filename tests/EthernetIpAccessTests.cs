@@ -7,7 +7,7 @@ using Eth = SydaLin.CfgEthernetModel;
 
 namespace Tests
 {
-    // Jobs 15 and 16: the Ethernet and IP access tabs.
+    // The Ethernet and IP access tabs.
     public class EthernetIpAccessTests
     {
         private static T Find<T>(Control parent, string name) where T : Control

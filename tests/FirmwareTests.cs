@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Job 10: firmware upload through CfgWriter.WriteFirmware, as Main.firmwareDownload runs it.
+    // Firmware upload through CfgWriter.WriteFirmware, as Main.firmwareDownload runs it.
     // Main.checkFirmwareData shows a modal box on every refusing path but the short file, and is
     // private to Main, so the file checks are covered here by the terminal's own refusal.
     public class FirmwareTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 11, 12, 14: the WMBus, RTC and Charger tabs of PRO models.
+    // The WMBus, RTC and Charger tabs of PRO models.
     public class ProTabsTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 4-6: reading Mode/RS232/RS485, and writing them through their tabs.
+    // Reading Mode/RS232/RS485, and writing them through their tabs.
     public class ReadWriteTests
     {
         static T Find<T>(Control c, string name) where T : Control => (T)c.Controls.Find(name, true)[0];
